@@ -1,0 +1,40 @@
+using UnityEngine;
+
+public class OptionSwitch : MonoBehaviour 
+{	
+
+
+	public bool OnOption;
+	
+	// Use this for initialization
+	void Start () 
+	{
+		OnOption = false;
+	}
+
+	public void OnClick()
+	{
+		OnOptionUpdate(true);
+	}
+
+	public void OnOptionUpdate(bool _Update)
+	{
+		OnOption = _Update;
+		OnOff_Process();
+	}
+
+	public void OnOff_Process()
+	{
+		if(OnOption)
+		{
+			// 켜질때 처리
+		}
+		else
+		{
+			// 꺼질때 처리
+		}
+
+
+	}
+
+}

@@ -1,0 +1,513 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+using System.IO;
+using System.Xml;
+
+public class XMLLoad : MonoBehaviour {
+	
+	public static XMLLoad XMLLoadBase = null;
+	
+	public CGun[] GunsData;
+	public CItems[] ItemsData;
+	public CPremium[] PremiumData;
+
+	public string[] HandGunName;
+	public string[] AutoMaticName;
+	public string[] SniperiFileName;
+	public string[] ShotGunName;
+
+	public string[] PerkName;
+	public string[] UseName;
+	public string[] FundName;
+	public string[] GoldName;
+
+	public Dictionary<string, CGun> GunsDatas;
+	public Dictionary<string, CItems> ItemsDatas;
+	public Dictionary<string, CPremium> PremiumDatas;
+
+	public bool LoadCheck = false;
+
+	public static XMLLoad Instance() {
+		if( XMLLoadBase == null ) {
+			XMLLoadBase = FindObjectOfType( typeof(XMLLoad) ) as XMLLoad;
+			if( XMLLoadBase == true ) {
+				XMLLoadBase.Init();
+			}
+
+			if( XMLLoadBase == null ) {
+				GameObject obj = new GameObject( "XMLLoad" );
+				XMLLoadBase = obj.AddComponent( "XMLLoad" ) as XMLLoad;
+				XMLLoadBase.Init();
+			}
+		}
+		return XMLLoadBase;
+	}
+
+	private void Init() {
+	}
+
+	private void Awake() {
+		LoadText( "xmldata/guns" );
+		ItemsLoad( "xmldata/items" );
+		PremiumLoad( "xmldata/premiums" );
+		LoadCheck = true;
+	}
+	
+	public void ItemsLoad( string _path ) {
+
+		ItemsDatas = new Dictionary<string, CItems>();
+
+		TextAsset txtFile = (Resources.Load( _path, typeof(TextAsset) ) as TextAsset);
+		string txtData = txtFile.text;
+		string[] lines = txtData.Split("\n"[0]);
+		string workstring = string.Empty;
+
+		string str = string.Empty;
+		int count = 0;
+		int perkcount = 0;
+		int usecount = 0;
+
+		foreach( string st in lines ) {
+			count++;
+		}
+
+		ItemsData = new CItems[ count ];
+
+		string[] perksize = new string[count];
+		string[] usesize = new string[count];
+
+		count = 0;
+
+		string[] work;//가져온 데이터
+		string perkName = string.Empty;
+		string useName = string.Empty;
+		foreach( string st in lines ) {
+			CItems data = new CItems();
+			work = st.Split(","[0]);
+			data.m_Name = work[0];
+			str = work[0];
+			data.m_Level = Convert.ToInt32(work[1]);
+			if( "Basic_Graned" != str && "Ultra_Graned" != str ) {
+				str = str + "_" + work[1];
+			}
+			switch( work[2] ) {
+				case "perk":
+					data.m_Catagory = CItems.Catagory.perk;
+					if( perkName != data.m_Name ) {
+						perksize[perkcount] = data.m_Name;
+						perkName = data.m_Name;
+						perkcount++;
+					}
+					break;
+				case "use":
+					data.m_Catagory = CItems.Catagory.use;
+					if( useName != data.m_Name ) {
+						usesize[usecount] = data.m_Name;
+						useName = data.m_Name;
+						usecount++;
+					}
+					break;
+			}
+
+			switch( work[3] ) {
+				case "hp":
+					data.m_Option = CItems.Option.hp;
+					break;
+				case "boom":
+					data.m_Option = CItems.Option.boom;
+					break;
+				case "att":
+					data.m_Option = CItems.Option.att;
+					break;
+				case "reload":
+					data.m_Option = CItems.Option.reload;
+					break;
+				case "bullet":
+					data.m_Option = CItems.Option.bullet;
+					break;
+				case "headshot":
+					data.m_Option = CItems.Option.headshot;
+					break;
+				case "critical":
+					data.m_Option = CItems.Option.critical;
+					break;
+				case "money":
+					data.m_Option = CItems.Option.hp;
+					break;
+			}
+
+			data.m_value = Convert.ToInt32( work[4] );
+			data.m_volume = Convert.ToInt32( work[5] );
+
+			if( "Basic_Graned" == str || "Ultra_Graned" == str ) {
+				str = str + "_" + data.m_volume;
+			}
+
+			switch( work[6] ) {
+				case "cash" :
+					data.m_Currency = CItems.Currency.cash;
+					break;
+				case "gold" :
+					data.m_Currency = CItems.Currency.gold;
+					break;
+			}
+
+			data.m_price = Convert.ToInt32( work[7] );
+			ItemsDatas.Add (str, data);
+			ItemsData[count] = data;
+			count++;
+		}
+
+		PerkName = new string [perkcount];
+		UseName = new string [usecount];
+		for (int i = 0; i < perkcount; i++) {
+			PerkName[i] = perksize[i];
+		}
+		for (int i = 0; i < usecount; i++) {
+			UseName[i] = usesize[i];
+		}
+	}
+
+	public void PremiumLoad( string _path ) {
+
+		PremiumDatas = new Dictionary<string, CPremium>();
+
+		TextAsset txtFile = (Resources.Load( _path, typeof(TextAsset) ) as TextAsset);
+		string txtData = txtFile.text;
+		string[] lines = txtData.Split("\n"[0]);
+		string workstring = string.Empty;
+		
+		string str = string.Empty;
+		int count = 0;
+		int goldcount = 0;
+		int fundcount = 0;
+		
+		foreach( string st in lines ) {
+			count++;
+		}
+		
+		PremiumData = new CPremium[ count ];
+		
+		string[] goldsize = new string[count];
+		string[] fundsize = new string[count];
+		
+		count = 0;
+		
+		string[] work;//가져온 데이터
+		string goldName = string.Empty;
+		string fundName = string.Empty;
+		foreach( string st in lines ) {
+			CPremium data = new CPremium();
+			work = st.Split(","[0]);
+			data.m_Name = work[0];
+			str = work[0];
+
+			switch( work[1] ) {
+				case "GOLD":
+					data.m_Catagory = CPremium.Catagory.gold;
+					goldsize[goldcount] = str;
+					goldcount++;
+					break;
+				case "FUND":
+					data.m_Catagory = CPremium.Catagory.gold;
+					fundsize[fundcount] = str;
+					fundcount++;
+					break;
+			}
+			
+			data.m_Volume = Convert.ToInt32( work[2] );
+			
+			switch( work[3] ) {
+				case "CASH" :
+					data.m_Currency = CPremium.Currency.cash;
+					break;
+			}
+			
+			data.m_Price = Convert.ToSingle( work[4] );
+			data.m_Diameter = Convert.ToInt32( work[5] );
+			
+			PremiumDatas.Add (str, data);
+			PremiumData[count] = data;
+			count++;
+		}
+
+		GoldName = new string [goldcount];
+		FundName = new string [fundcount];
+		for (int i = 0; i < goldcount; i++) {
+			GoldName[i] = goldsize[i];
+		}
+		for (int i = 0; i < fundcount; i++) {
+			FundName[i] = fundsize[i];
+		}
+	}
+
+	StringReader GetReader( string path ) {
+        TextAsset txtFile = (Resources.Load( path, typeof(TextAsset) ) as TextAsset);
+        string txtData = txtFile.text;
+
+		return new StringReader( txtData );
+	}
+
+	public void LoadText( string _path ) {
+
+		GunsDatas = new Dictionary<string, CGun>();
+
+		TextAsset txtFile = (Resources.Load( _path, typeof(TextAsset) ) as TextAsset);
+		string txtData = txtFile.text;
+		string[] lines = txtData.Split("\n"[0]);
+		string workstring = string.Empty;
+
+		string str = string.Empty;
+		int count = 0;
+
+		foreach( string st in lines ) {
+			count++;
+		}
+		
+		GunsData = new CGun[ count ];
+
+		count = 0;
+		string[] work;//가져온 데이터
+		string[] gunsize;
+
+		string[] handsize = new string[100];
+		string[] autosize = new string[100];
+		string[] shotsize = new string[100];
+		string[] sniersize = new string[100];
+
+		int handcount = 0;
+		int autocount = 0;
+		int snierscount = 0;
+		int shotcount = 0;
+
+		string handGunName = string.Empty;
+		string AutoGunName = string.Empty;
+		string ShotGunName = string.Empty;
+		string SniperGunName = string.Empty;
+
+		foreach( string st in lines ) {
+			CGun m_gun = new CGun();
+			work = st.Split(","[0]);
+			m_gun.m_GunName = work[0];
+			str = string.Empty + work[0];
+
+			switch( work[1] ) {
+			case "gold" :
+				m_gun.m_Currency = CGun.Currency.gold;
+				break;
+			case "cash" :
+				m_gun.m_Currency = CGun.Currency.cash;
+				break;
+			default :
+				m_gun.m_Currency = CGun.Currency.gold;
+				break;
+			}
+
+			m_gun.m_Price = Convert.ToInt32(work[2]);
+			m_gun.m_Medal = Convert.ToInt32(work[3]);
+			m_gun.m_PerkLevel = Convert.ToInt32(work[4]);
+
+			switch( work[5] ) {
+				case "HANDGUN" :
+					m_gun.m_GunType = CGun.GunType.HANDGUN;
+						if( m_gun.m_GunName != handGunName ) {
+							handGunName = string.Empty + m_gun.m_GunName;
+							handsize[handcount] = string.Empty + m_gun.m_GunName;
+							handcount++;
+						}
+				break;
+				case "AUTOMATIC" :
+					m_gun.m_GunType = CGun.GunType.AUTOMATIC;
+					if( m_gun.m_GunName != AutoGunName ) {
+						AutoGunName = string.Empty + m_gun.m_GunName;
+						autosize[autocount] = string.Empty + m_gun.m_GunName;
+						autocount++;
+					}
+				break;
+				case "SHOTGUN" :
+					m_gun.m_GunType = CGun.GunType.SHOTGUN;
+					if( m_gun.m_GunName != ShotGunName ) {
+						ShotGunName = string.Empty + m_gun.m_GunName;
+						shotsize[shotcount] = string.Empty + m_gun.m_GunName;
+						shotcount++;
+					}
+				break;
+				case "SNIPERRIFLE" :
+					m_gun.m_GunType = CGun.GunType.SNIPERRIFLE;
+					if( m_gun.m_GunName != SniperGunName ) {
+						SniperGunName = string.Empty + m_gun.m_GunName;
+						sniersize[snierscount] = string.Empty + m_gun.m_GunName;
+						snierscount++;
+					}
+				break;
+				default :
+				m_gun.m_GunType = CGun.GunType.HANDGUN;
+				break;
+			}
+			
+			m_gun.m_MaxBulletCount = Convert.ToInt32(work[6]);
+            m_gun.m_HaveBulletCount = Convert.ToInt32(work[7]);
+			m_gun.m_Damege = Convert.ToInt32(work[8]);
+            m_gun.m_ReloadDeley = (float)Convert.ToDouble(work[9]);
+            m_gun.m_GunShotDeley = (float)Convert.ToDouble(work[10]);
+
+			GunsData[count] = m_gun;
+			str = str + "_" + m_gun.m_PerkLevel;
+			GunsDatas.Add(str, m_gun);
+			count++;
+		}
+
+		HandGunName = new string [ handcount ];
+		AutoMaticName = new string [ autocount ];
+		SniperiFileName = new string [ snierscount ];
+		this.ShotGunName = new string [ shotcount ];
+		for (int i = 0; i < handcount; i++) {
+			HandGunName[i] = handsize[i];
+		}
+		for (int i = 0; i < autocount; i++) {
+			AutoMaticName[i] = autosize[i];
+		}
+		for (int i = 0; i < shotcount; i++) {
+			this.ShotGunName[i] = shotsize[i];
+		}
+		for (int i = 0; i < snierscount; i++) {
+			SniperiFileName[i] = sniersize[i];
+		}
+	}
+
+
+    public void LoadGunData( string _path ) {
+        XmlTextReader reader = new XmlTextReader(GetReader("xmldata/"+_path));
+		reader.XmlResolver = null;
+		CGun gun = new CGun();
+		string str = string.Empty;
+        string st = string.Empty;
+
+		int count = 0;
+
+        while( reader.Read() ) {
+            switch( reader.Name ) {
+                case "NAME" :
+				    reader.Read();
+				    gun.m_GunName = reader.Value;
+				    str = reader.Value;
+                    reader.ReadString();
+				    str = string.Empty + reader.Value;
+                    break;
+                case "CURRENCY" :
+				    reader.Read();
+				    switch( reader.Value ) {
+						case "gold" :
+							gun.m_Currency = CGun.Currency.gold;
+						break;
+						case "cash" :
+							gun.m_Currency = CGun.Currency.cash;
+						break;
+						default :
+							gun.m_Currency = CGun.Currency.gold;
+						break;
+					}
+                    reader.ReadString();
+                    break;
+                case "PRICE" :
+				    reader.Read();
+				    gun.m_Price = Convert.ToInt32( reader.Value );
+                    reader.ReadString();
+                    break;
+                case "PERKLEVEL" :
+				    reader.Read();
+				    gun.m_PerkLevel =  Convert.ToInt32(reader.Value) ;
+                    reader.ReadString();
+                    break;
+                case "GUNSTATE" :
+				    reader.Read();
+				    switch( reader.Value ) {
+						case "NORMAL" :
+							gun.m_GunState = CGun.GunState.NORMAL;
+						break;
+						case "RELOAD" :
+							gun.m_GunState = CGun.GunState.RELOAD;
+						break;
+						default :
+							gun.m_GunState = CGun.GunState.NORMAL;
+						break;
+					}
+                    reader.ReadString();
+                    break;
+                case "GUNTYPE" :
+				    reader.Read();
+				    switch( reader.Value ) {
+						case "PISTOL" :
+							gun.m_GunType = CGun.GunType.HANDGUN;
+						break;
+						case "AUTORIFLE" :
+							gun.m_GunType = CGun.GunType.AUTOMATIC;
+						break;
+						case "SHOTGUN" :
+							gun.m_GunType = CGun.GunType.SHOTGUN;
+						break;
+						case "SNIPERGUN" :
+							gun.m_GunType = CGun.GunType.SNIPERRIFLE;
+						break;
+						default :
+							gun.m_GunType = CGun.GunType.AUTOMATIC;
+						break;
+					}
+                    reader.ReadString();
+                    break;
+                case "INFINITY" :
+				    reader.Read();
+				    switch( reader.Value ) {
+						case "true" :
+							gun.m_Infinity = true;
+						break;
+						case "false" :
+							gun.m_Infinity = false;
+						break;
+						default :
+							gun.m_Infinity = true;
+						break;
+					}
+                    reader.ReadString();
+                    break;
+                case "BULLETCOUNT" :
+				    reader.Read();
+				    gun.m_BulletCount =  Convert.ToInt32(reader.Value) ;
+                    reader.ReadString();
+                    break;
+                case "MAXBULLETCOUNT" :
+				    reader.Read();
+				    gun.m_MaxBulletCount =  Convert.ToInt32(reader.Value) ;
+                    reader.ReadString();
+                    break;
+                case "HAVEBULLETCOUNT" :
+				    reader.Read();
+				    gun.m_HaveBulletCount =  Convert.ToInt32(reader.Value) ;
+                    reader.ReadString();
+                    break;
+                case "DAMEGE" :
+				    reader.Read();
+				    gun.m_Damege =  Convert.ToInt32(reader.Value) ;
+                    reader.ReadString();
+                    break;
+                case "RELOADDELEY" :
+				    reader.Read();
+				    gun.m_ReloadDeley = (float)Convert.ToDouble(reader.Value);
+                    reader.ReadString();
+                    break;
+                case "GUNSHOTDELEY" :
+				    reader.Read();
+				    gun.m_GunShotDeley =  (float)Convert.ToDouble(reader.Value) ;
+                    reader.ReadString();
+                    break;
+                case "GUNREBOUND" :
+				    reader.Read();
+				    gun.m_GunRebound = (float)Convert.ToDouble(reader.Value);
+                    reader.ReadString();
+                    break;
+            }
+        }
+    }
+}
