@@ -199,11 +199,11 @@ public class Guns_Slot : MonoBehaviour
 	{
 		EasySave.saveString(_Temp.m_GunName										   ,"Slot0"+_slotIndex+"_m_GunName");
 		
-		if(_Temp.m_Currency == CGun.Currency.COIN)
+		if(_Temp.m_Currency == CGun.Currency.cash)
 		{
 			EasySave.saveInt(1														   ,"Slot0"+_slotIndex+"_m_Currency");
 		}
-		else if(_Temp.m_Currency == CGun.Currency.MEDAL)
+		else if(_Temp.m_Currency == CGun.Currency.gold)
 		{
 			EasySave.saveInt(2														   ,"Slot0"+_slotIndex+"_m_Currency");
 		}
@@ -219,7 +219,7 @@ public class Guns_Slot : MonoBehaviour
 		
 		
 		
-		if(_Temp.m_GunType == CGun.GunType.PISTOL)
+		if(_Temp.m_GunType == CGun.GunType.HANDGUN)
 		{
 			EasySave.saveInt(1														   ,"Slot0"+_slotIndex+"_m_GunType");
 		}

@@ -405,9 +405,9 @@ public class Init : MonoBehaviour
 	{
 		EasySave.saveString(_Temp.m_GunName,"Slot0" + _slotIndex+"_m_GunName");
 		
-		if(_Temp.m_Currency == CGun.Currency.CASH)
+		if(_Temp.m_Currency == CGun.Currency.cash)
 			EasySave.saveInt(1,"Slot0" + _slotIndex+"_m_Currency");
-		else if(_Temp.m_Currency == CGun.Currency.Gold)
+		else if(_Temp.m_Currency == CGun.Currency.gold)
 			EasySave.saveInt(2,"Slot0" + _slotIndex+"_m_Currency");
 		
 		EasySave.saveInt(_Temp.m_Price,"Slot0" + _slotIndex+"_m_Price");

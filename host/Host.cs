@@ -1,0 +1,202 @@
+// The host: settings from the environment, the scene loader, the frame loop and the typed commands
+// (tap, press, release, drag, click, hold, key, orient, slider, wait, show, prefs, quit).
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+
+public class Host
+{
+	public const string FirstScene = "00 Logo";
+	public bool Quit;
+
+	public Host()
+	{
+		CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
+		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+		string v;
+		if ((v = Environment.GetEnvironmentVariable("GAME_DATA_DIR")) != null) Engine.DataPath = System.IO.Path.GetFullPath(v);
+		if ((v = Environment.GetEnvironmentVariable("GAME_LANGUAGE")) != null) Engine.Language = (SystemLanguage)Enum.Parse(typeof(SystemLanguage), v, true);
+		if ((v = Environment.GetEnvironmentVariable("GAME_PLATFORM")) != null) Engine.Platform = (RuntimePlatform)Enum.Parse(typeof(RuntimePlatform), v, true);
+		if ((v = Environment.GetEnvironmentVariable("GAME_SEED")) != null) Engine.Seed = int.Parse(v);
+		if ((v = Environment.GetEnvironmentVariable("GAME_SERVER")) != null) Engine.ServerAddress = v;
+		Engine.SceneLoader = Scenes.Build;
+		Engine.QuitHandler = () => Quit = true;
+		Scenes.RegisterPrefabs();
+	}
+
+	/// Starts the game at its first scene, as the player does.
+	public void Start() { Start(FirstScene); }
+	public void Start(string scene)
+	{
+		Engine.Reset();
+		Quit = false;
+		Engine.Log("[scene] " + scene);
+		Engine.LoadNow(scene);
+		Engine.Frame();
+	}
+
+	public void Frames(int n) { for (int i = 0; i < n && !Quit; i++) Engine.Frame(); }
+	public void Wait(float seconds) { Frames(Math.Max(1, (int)Math.Round(seconds / Engine.FrameTime))); }
+
+	/// Runs one typed command.
+	public void Run(string line)
+	{
+		int hash = line.IndexOf('#');
+		if (hash >= 0) line = line.Substring(0, hash);
+		string[] w = line.Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+		if (w.Length == 0) return;
+		string rest = line.Trim().Substring(w[0].Length).Trim();
+		try
+		{
+			switch (w[0])
+			{
+				case "tap": Tap(Target(rest)); break;
+				case "press": Press(Target(rest), true); Frames(1); break;
+				case "release": Press(Target(rest), false); Frames(1); break;
+				case "drag": Drag(Target(string.Join(" ", w.Skip(1).Take(w.Length - 3))), F(w[w.Length - 2]), F(w[w.Length - 1])); break;
+				case "click": Click(F(w[1]), F(w[2]), 0); break;
+				case "hold": Click(F(w[1]), F(w[2]), F(w[3])); break;
+				case "key": Key((KeyCode)Enum.Parse(typeof(KeyCode), w[1], true)); break;
+				case "orient": Input.deviceOrientation = (DeviceOrientation)Enum.Parse(typeof(DeviceOrientation), w[1], true); Frames(2); break;
+				case "slider": Slider(Target(string.Join(" ", w.Skip(1).Take(w.Length - 2))), F(w[w.Length - 1])); break;
+				case "wait": Wait(F(w[1])); break;
+				case "show": Show(); break;
+				case "prefs": Prefs(); break;
+				case "quit": Quit = true; break;
+				default: Engine.Log("[host] unknown command: " + w[0]); break;
+			}
+		}
+		catch (HostError e) { Engine.Log("[host] " + e.Message); }
+	}
+
+	class HostError : Exception { public HostError(string m) : base(m) { } }
+
+	static float F(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
+
+	/// An active object by path ("A/B/C", from the root or any depth) or by name.
+	public static GameObject Find(string path)
+	{
+		return Engine.AllObjects().FirstOrDefault(o => o.activeInHierarchy && (PathOf(o) == path || PathOf(o).EndsWith("/" + path) || o.name == path));
+	}
+
+	static GameObject Target(string path)
+	{
+		GameObject go = Find(path);
+		if (go == null) throw new HostError("no active object \"" + path + "\"");
+		return go;
+	}
+
+	public static string PathOf(GameObject go)
+	{
+		string p = go.name;
+		for (Transform t = go.transform.parent; t != null; t = t.parent) p = t.name + "/" + p;
+		return p;
+	}
+
+	// NGUI's UICamera: only an active object with an enabled collider takes a touch
+	static void Touchable(GameObject go)
+	{
+		Collider c = go.GetComponent<Collider>();
+		if (c == null || !c.enabled) throw new HostError("\"" + PathOf(go) + "\" has no collider to touch");
+	}
+
+	public void Tap(GameObject go)
+	{
+		Touchable(go);
+		Press(go, true);
+		Press(go, false);
+		go.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
+		Frames(1);
+	}
+
+	void Press(GameObject go, bool down)
+	{
+		Touchable(go);
+		go.SendMessage("OnPress", down, SendMessageOptions.DontRequireReceiver);
+	}
+
+	void Drag(GameObject go, float dx, float dy)
+	{
+		Press(go, true);
+		Frames(1);
+		go.SendMessage("OnDrag", new Vector2(dx, dy), SendMessageOptions.DontRequireReceiver);
+		Frames(1);
+		Press(go, false);
+		Frames(1);
+	}
+
+	void Click(float x, float y, float seconds)
+	{
+		Input.mousePosition = new Vector3(x, y, 0);
+		Input.SetMouseButton(0, true);
+		if (Engine.Platform == RuntimePlatform.Android || Engine.Platform == RuntimePlatform.IPhonePlayer)
+			Input.SetTouches(new[] { new Touch { fingerId = 0, position = new Vector2(x, y), phase = TouchPhase.Began } });
+		Frames(1);
+		int held = (int)Math.Round(seconds / Engine.FrameTime);
+		for (int i = 0; i < held && !Quit; i++)
+		{
+			if (Input.touchCount > 0) Input.SetTouches(new[] { new Touch { fingerId = 0, position = new Vector2(x, y), phase = TouchPhase.Stationary } });
+			Engine.Frame();
+		}
+		Input.SetMouseButton(0, false);
+		if (Input.touchCount > 0) Input.SetTouches(new[] { new Touch { fingerId = 0, position = new Vector2(x, y), phase = TouchPhase.Ended } });
+		Frames(1);
+		Input.SetTouches(new Touch[0]);
+	}
+
+	void Key(KeyCode k)
+	{
+		Input.SetKey(k, true);
+		Frames(1);
+		Input.SetKey(k, false);
+		Frames(1);
+	}
+
+	void Slider(GameObject go, float value)
+	{
+		UIScrollBar bar = go.GetComponent<UIScrollBar>();
+		if (bar == null) throw new HostError("\"" + PathOf(go) + "\" is no scroll bar");
+		bar.scrollValue = value;
+		Frames(2);
+	}
+
+	/// The scene, the active labels' texts and sprites' names by path, and the shootable colliders on screen.
+	public void Show()
+	{
+		Engine.Log("[show] scene " + Application.loadedLevelName + ", time " + Time.time.ToString("0.0") + " s");
+		foreach (GameObject go in Engine.AllObjects())
+		{
+			if (!go.activeInHierarchy) continue;
+			UILabel l = go.GetComponent<UILabel>();
+			if (l != null && l.text != "") Engine.Log("  " + PathOf(go) + ": \"" + l.text + "\"");
+			UISprite s = go.GetComponent<UISprite>();
+			if (s != null && s.spriteName != "") Engine.Log("  " + PathOf(go) + ": [" + s.spriteName + "]");
+		}
+		Camera cam = Camera.main;
+		int layer = LayerMask.NameToLayer("3d");
+		if (cam == null) return;
+		foreach (GameObject go in Engine.AllObjects())
+		{
+			Collider c = go.activeInHierarchy && go.layer == layer ? go.GetComponent<Collider>() : null;
+			if (c == null || !c.enabled) continue;
+			Vector3 p = cam.WorldToScreenPoint(go.transform.position);
+			if (p.z > 0) Engine.Log("  target " + PathOf(go) + " at " + p.x.ToString("0") + " " + p.y.ToString("0"));
+		}
+	}
+
+	/// The saved Easy Save keys and PlayerPrefs.
+	public void Prefs()
+	{
+		string dir = System.IO.Path.Combine(Application.persistentDataPath, "EasySave");
+		Engine.Log("[prefs] Easy Save:");
+		if (Directory.Exists(dir))
+			foreach (string f in Directory.GetFiles(dir).OrderBy(f => f, StringComparer.Ordinal))
+				Engine.Log("  " + System.IO.Path.GetFileName(f) + " = " + File.ReadAllText(f));
+		Engine.Log("[prefs] PlayerPrefs:");
+		foreach (KeyValuePair<string, string> p in PlayerPrefs.All().OrderBy(p => p.Key, StringComparer.Ordinal))
+			Engine.Log("  " + p.Key + " = " + p.Value);
+	}
+}
