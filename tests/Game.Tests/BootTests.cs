@@ -17,4 +17,79 @@ public class BootTests
 			Assert.Empty(Engine.Errors);
 		}
 	}
+
+	[Fact]
+	public void TapOnTheTitleGoesThroughTempSceneToTheMainMenu()
+	{
+		using (Game g = new Game().Start("01 Title"))
+		{
+			Assert.Null(Host.Find("TouchBase"));
+			g.Run("wait 1.5");
+			Assert.Equal("Tap to the start", g.Text("TapToTheStart/Label"));
+			g.Run("tap TouchBase");
+			g.WaitFor("TempScene", 3).WaitFor("02 MainScene", 3);
+			Assert.Equal("02 MainScene", PlayerPrefs.GetString("Scene"));
+			Assert.False(Host.Find("MainStart").transform.Find("Loading") == null);
+			Assert.Null(Host.Find("MainOb"));
+			g.Run("wait 1.5");
+			Assert.NotNull(Host.Find("MainOb"));
+			Assert.Empty(Engine.Errors);
+		}
+	}
+
+	[Fact]
+	public void TitleTextFollowsTheLanguage()
+	{
+		using (Game g = new Game(SystemLanguage.Korean).Start("01 Title"))
+		{
+			g.Run("wait 1.5");
+			Assert.Equal("탭을 하면 시작합니다", g.Text("TapToTheStart/Label"));
+		}
+	}
+
+	[Fact]
+	public void FirstRunWritesTheDefaultSaveAndASecondStartKeepsIt()
+	{
+		using (Game g = new Game().Start("01 Title"))
+		{
+			g.Run("wait 0.5");
+			Assert.Equal("v 1.01", g.Text("Init/Version"));
+			Assert.Equal(0, EasySave.loadInt("Gold"));
+			Assert.Equal(1, EasySave.loadInt("StoryStage"));
+			Assert.Equal(1, EasySave.loadInt("NowStage"));
+			Assert.Equal(150, EasySave.loadInt("MaxStage"));
+			Assert.Equal(5, EasySave.loadInt("MusicVol"));
+			Assert.Equal("DOC-26", EasySave.loadString("Slot01_Item"));
+			Assert.Equal(1, EasySave.loadInt("DOC-26_LV"));
+			Assert.Equal(10, EasySave.loadInt("Basic_Graned_Num"));
+			Assert.Equal(0, EasySave.loadInt("Increase_HP_LV"));
+			Assert.False(EasySave.fileExists("PlusVision"));
+			Assert.Equal(3, PlayerPrefs.GetInt("graphic_level"));
+
+			EasySave.saveInt(1234, "Gold");
+			g.Start("01 Title").Run("wait 0.5");
+			Assert.Equal(1234, EasySave.loadInt("Gold"));
+
+			EasySave.saveString("1.0", "GameVision");
+			g.Start("01 Title").Run("wait 0.5");
+			Assert.Equal("1.01", EasySave.loadString("GameVision"));
+			Assert.Equal("v 1.01", g.Text("Init/Version"));
+			Assert.Equal(1234, EasySave.loadInt("Gold"));
+			Assert.Empty(Engine.Errors);
+		}
+	}
+
+	[Fact]
+	public void ScreenFollowsTheDeviceLandscapeSide()
+	{
+		using (Game g = new Game().Start())
+		{
+			g.Run("orient LandscapeRight");
+			Assert.Equal(ScreenOrientation.LandscapeRight, Screen.orientation);
+			g.Run("orient Portrait");
+			Assert.Equal(ScreenOrientation.LandscapeRight, Screen.orientation);
+			g.Start("01 Title").Run("orient LandscapeLeft");
+			Assert.Equal(ScreenOrientation.LandscapeLeft, Screen.orientation);
+		}
+	}
 }
