@@ -19,4 +19,10 @@ public static partial class Scenes
 	{
 		Add<TempSceneScript>(Go("TempScene")).EndTime = 1;
 	}
+
+	[Scene("congratulationScene")]
+	static void Congratulation()
+	{
+		Add<ToBeContinueScene>(Go("ToBeContinueScene")).EndTime = 3;
+	}
 }

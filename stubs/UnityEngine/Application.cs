@@ -118,7 +118,7 @@ namespace UnityEngine
 			{
 				string file = FindFile(path);
 				if (file != null) return Text(file);
-				if (type == typeof(TextAsset)) return null;
+				return null;
 			}
 			return Placeholder(path, type);
 		}

@@ -40,6 +40,7 @@ namespace UnityEngine
 	public class Behaviour : Component
 	{
 		bool _enabled = true;
+		internal bool enabledRaw { set { _enabled = value; } }
 		public bool enabled
 		{
 			get { return _enabled; }

@@ -70,6 +70,7 @@ namespace UnityEngine
 			{
 				if (c is Transform) continue;
 				Component cc = copy.AddComponent(c.GetType());
+				if (c is Behaviour) ((Behaviour)cc).enabledRaw = ((Behaviour)c).enabled;
 				map[c] = cc;
 			}
 			foreach (Transform child in src.transform.children)
