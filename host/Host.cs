@@ -44,7 +44,8 @@ public class Host
 	/// Runs one typed command.
 	public void Run(string line)
 	{
-		int hash = line.IndexOf('#');
+		System.Text.RegularExpressions.Match m = System.Text.RegularExpressions.Regex.Match(line, @"^\s*#|\s#(\s|$)");	// "#" alone starts a comment, "#Name" is a name
+		int hash = m.Success ? m.Index : -1;
 		if (hash >= 0) line = line.Substring(0, hash);
 		string[] w = line.Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 		if (w.Length == 0) return;
@@ -163,7 +164,7 @@ public class Host
 		Frames(2);
 	}
 
-	/// The scene, the active labels' texts and sprites' names by path, and the shootable colliders on screen.
+	/// The scene, the active labels' texts, sprites' names and sliders' values by path, and the shootable colliders on screen.
 	public void Show()
 	{
 		Engine.Log("[show] scene " + Application.loadedLevelName + ", time " + Time.time.ToString("0.0") + " s");
@@ -174,6 +175,8 @@ public class Host
 			if (l != null && l.text != "") Engine.Log("  " + PathOf(go) + ": \"" + l.text + "\"");
 			UISprite s = go.GetComponent<UISprite>();
 			if (s != null && s.spriteName != "") Engine.Log("  " + PathOf(go) + ": [" + s.spriteName + "]");
+			UISlider bar = go.GetComponent<UISlider>();
+			if (bar != null) Engine.Log("  " + PathOf(go) + ": " + bar.sliderValue.ToString("0.00"));
 		}
 		Camera cam = Camera.main;
 		int layer = LayerMask.NameToLayer("3d");

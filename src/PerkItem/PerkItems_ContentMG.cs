@@ -88,7 +88,7 @@ public class PerkItems_ContentMG : MonoBehaviour {
 		ItemsSlotMg.Update_ItemName(NowItem.m_Name, subIndex);
 
 		
-		if(NowItem.m_Currency == CItems.Currency.gold)
+		if(NowItem.m_Currency == CItems.Currency.cash)
 		{
 			if(nextCheck){
 				BuyMgBase.Update_Price(2, NextItem.m_price);
@@ -116,7 +116,7 @@ public class PerkItems_ContentMG : MonoBehaviour {
 
 		PerkBuyBase.Update_Item(NowItem.m_Name);
 
-		if(NowItem.m_Currency == CItems.Currency.gold){
+		if(NowItem.m_Currency == CItems.Currency.cash){
 			PerkBuyBase.Update_CashState(true);
 		}else{
 			PerkBuyBase.Update_CashState(false);

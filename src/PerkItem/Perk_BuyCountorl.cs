@@ -154,12 +154,12 @@ public class Perk_BuyCountorl : MonoBehaviour {
 				if(IsCash){
 					_price = EasySave.loadInt("Cash") - ItemPrice;
 					EasySave.saveInt(_price, "Cash");
-					ScoreMg.Instance().Update_Score(ScoreMg.SCORE_TYPE.GOLD);			//Gold, Cash, HP
+					ScoreMg.Instance().Update_Score(ScoreMg.SCORE_TYPE.CASH);			//Gold, Cash, HP
 					temp_str = "Cash";
 				}else{
 					_price = EasySave.loadInt("Gold") - ItemPrice;
 					EasySave.saveInt(_price, "Gold");
-					ScoreMg.Instance().Update_Score(ScoreMg.SCORE_TYPE.CASH);
+					ScoreMg.Instance().Update_Score(ScoreMg.SCORE_TYPE.GOLD);
 					temp_str = "Gold";
 				}
 				Process_waiting = false;

@@ -213,9 +213,8 @@ public class Items_Slot : MonoBehaviour {
 		if(EasySave.loadInt(itemName + "_LV") == 0){
 			return;
 		}
-		if(MySlotMg.ItemNameBase.text == itemName){
+		if(EasySave.loadString("PerkSlot0"+mySlot+"_Item") == itemName){
 			EasySave.saveString("middle_slot_up_empty", "PerkSlot0"+mySlot+"_Item");
-			EasySave.saveInt(0,"Slot0"+mySlot+"_Index");
 			switch(Application.systemLanguage)
 			{
 			case SystemLanguage.Korean:

@@ -60,7 +60,7 @@ public class UseItems_ContentMG : MonoBehaviour {
         UseItemBase.Update_Label(Items10.m_Name);
         ItemsSlotMg.Update_ItemName(Items10.m_Name, subIndex);
 
-        if (Items10.m_Currency == CItems.Currency.gold)
+        if (Items10.m_Currency == CItems.Currency.cash)
         {
             BuyMgBase10.Update_Price(2, Items10.m_price);
             BuyMgBase30.Update_Price(2, Items30.m_price);
@@ -82,7 +82,7 @@ public class UseItems_ContentMG : MonoBehaviour {
         UseBuyBase10.Update_Item(Items10.m_Name);
         UseBuyBase30.Update_Item(Items30.m_Name);
 
-        if(Items10.m_Currency == CItems.Currency.gold)
+        if(Items10.m_Currency == CItems.Currency.cash)
         {
             UseBuyBase10.Update_CashState(true);
             UseBuyBase30.Update_CashState(true);

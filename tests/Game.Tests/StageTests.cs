@@ -1,0 +1,210 @@
+// Stage play through "Stage1", the map scenes and the monster prefabs: boot, waves, monsters, shooting, clear, next.
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class StageTests
+{
+	/// The save a first run writes (the title), then "Stage1" as the main menu's Play leads to it.
+	public static Game Stage(Game g, int stage = 1)
+	{
+		g.Start("01 Title").Run("wait 0.5");
+		if (stage != 1) { EasySave.saveInt(stage, "StoryStage"); EasySave.saveInt(stage, "NowStage"); }
+		g.Host.Start("Stage1");
+		return g;
+	}
+
+	/// Stage 1 past its tutorial, the first wave's two monsters placed.
+	public static Game Playing(Game g)
+	{
+		Stage(g).Run("wait 6.5", "tap TutorialUI/GamePlayButton", "wait 1.5");
+		return g;
+	}
+
+	public static GameSystemMgrScript Gsm { get { return (GameSystemMgrScript)Object.FindObjectOfType(typeof(GameSystemMgrScript)); } }
+	public static ground_zom_mover[] Monsters { get { return Engine.AllObjects().Select(o => o.GetComponent<ground_zom_mover>()).Where(m => m != null).ToArray(); } }
+
+	/// Clicks where the camera shows the first active part of that name (a monster's "Head" or "Body").
+	public static void Shoot(Game g, string part)
+	{
+		Vector3 p = Camera.main.WorldToScreenPoint(GameObject.Find(part).transform.position);
+		g.Run("click " + p.x + " " + p.y);
+	}
+
+	[Fact]
+	public void BootReadsTheSaveThenLoadsTheStagesMapKeepingAll()
+	{
+		using (Game g = new Game())
+		{
+			g.Start("01 Title").Run("wait 0.5");
+			EasySave.saveString("perk", "PerkSlot01_Item");
+			EasySave.saveString("hp", "PerkSlot01_m_Option");
+			EasySave.saveInt(20, "PerkSlot01_m_value");
+			g.Host.Start("Stage1");
+			Assert.Null(Host.Find("GameSystemMgr"));
+			g.Run("wait 1.2");
+			Assert.Equal("STAGE 1", g.Text("SystemMessage/Label"));
+			Assert.Equal("DOC-26", g.Text("GunName"));
+			Assert.Equal("12/60", g.Text("BulletCount"));
+			Assert.Equal("10", g.Text("ItemCount"));
+			Assert.Equal(120, Gsm.PlayerLife);
+			g.WaitFor("map1_3", 2);
+			Assert.NotNull(Host.Find("fighter_spawn_1"));
+			Assert.NotNull(Host.Find("All/GameSystemMgr"));
+			Assert.Empty(Engine.Errors);
+		}
+	}
+
+	[Fact]
+	public void WavesComeFromTheMissionFileAfterTheTutorial()
+	{
+		using (Game g = Stage(new Game()))
+		{
+			g.Run("wait 5");
+			Assert.Equal(0, GameSystemMgrScript.WaveLevel);
+			g.Run("wait 1.5");
+			Assert.Equal(1, GameSystemMgrScript.WaveLevel);
+			Assert.Equal(0, Time.timeScale);
+			Assert.NotNull(Host.Find("TutorialUI/GamePlayButton"));
+			Assert.Null(Host.Find("PlayingUI"));
+			g.Run("tap TutorialUI/GamePlayButton", "wait 1.5");
+			Assert.Equal("Play", Gsm.GameState);
+			Assert.Equal(new[] { "PeopleZombieNormal1_W_3(Clone)", "PeopleZombieNormal1_H_1(Clone)" }, Monsters.Select(m => m.name));
+			foreach (ground_zom_mover m in Monsters)
+			{
+				Assert.Equal(20, m.zombie_data.life);
+				Assert.Equal(5, m.zombie_data.damege);
+				Assert.True(m.initVector.z == 15 || m.initVector.z == 22);
+			}
+			Shoot(g, "Head");
+			g.Run("wait 1");
+			Shoot(g, "Head");
+			g.Run("wait 3.9");
+			Assert.Equal(1, GameSystemMgrScript.WaveLevel);
+			g.Run("wait 0.3");
+			Assert.Equal(2, GameSystemMgrScript.WaveLevel);
+			Assert.Equal("GET READY", g.Text("SystemMessage/Label"));
+			Assert.Equal(1f, Time.timeScale);
+			Assert.Empty(Engine.Errors);
+		}
+	}
+
+	[Fact]
+	public void MonstersWalkToThePlayerAndHitIt()
+	{
+		using (Game g = Playing(new Game()))
+		{
+			ground_zom_mover m = Monsters[0];
+			float z = m.transform.position.z;
+			g.Run("wait 1");
+			Assert.True(m.transform.position.z < z);
+			for (int i = 0; i < 30 && Gsm.PlayerLife == 100; i++) g.Run("wait 0.5");
+			Assert.Equal(95, Gsm.PlayerLife);
+			Assert.Equal("left", Gsm.hurtEffectMgr.hurt_name);
+			Assert.Contains("HIT", Camera.main.GetComponentsInChildren<AudioSource>().Where(a => a.clip != null).Select(a => a.clip.name));
+			Assert.Equal(0.95f, Host.Find("LifeBar").GetComponent<UISlider>().sliderValue, 3);
+			Assert.Empty(Engine.Errors);
+		}
+	}
+
+	[Fact]
+	public void ARangedMonsterShootsAndABomberExplodesOnItsNeighbours()
+	{
+		using (Game g = Stage(new Game(), 51))
+		{
+			g.Run("wait 7.5");
+			ground_zom_mover bomber = Monsters.First(m => m.name.StartsWith("BomberZombie1"));
+			ground_zom_mover soldier = Monsters.First(m => m.name.StartsWith("SolderZombie1"));
+			for (int i = 0; i < 300 && GameObject.Find("MonsterBullet(Clone)") == null; i++) g.Host.Frames(1);
+			Assert.NotNull(GameObject.Find("MonsterBullet(Clone)"));
+			int life = Gsm.PlayerLife;
+			g.Run("wait 1");
+			Assert.Equal("range", Gsm.hurtEffectMgr.hurt_name);
+			Assert.Equal(life - 5, Gsm.PlayerLife);
+			bomber.transform.position = soldier.transform.position + new Vector3(1, 0, 0);
+			bomber.Hit("Body", 1000);
+			Assert.NotNull(GameObject.Find("Explosion(Clone)"));
+			Assert.Equal("dead", soldier.zombie_health_mode);
+			Assert.Empty(Engine.Errors);
+		}
+	}
+
+	[Fact]
+	public void ClickShootsOnlyInPlayHeadshotsAndMissesSpendABullet()
+	{
+		using (Game g = Stage(new Game()))
+		{
+			g.Run("wait 6.5", "click 240 160");
+			Assert.Equal(12, Gsm.MyGuns[0, 0].m_BulletCount);
+			g.Run("tap TutorialUI/GamePlayButton", "wait 1.5");
+			ground_zom_mover m = Monsters[0];
+			Shoot(g, "Body");
+			Assert.Equal("11/60", g.Text("BulletCount"));
+			Assert.Equal(10, m.zombie_data.life);
+			g.Run("wait 0.3", "click 20 300");
+			Assert.Equal("10/60", g.Text("BulletCount"));
+			Assert.Equal(10, m.zombie_data.life);
+			g.Run("wait 0.3");
+			Shoot(g, "Head");
+			Assert.True(m.zombie_data.life <= 0);
+			Assert.NotNull(Host.Find("HitMessage/HeadShot"));
+			Assert.Equal("9/60", g.Text("BulletCount"));
+			Assert.Empty(Engine.Errors);
+		}
+	}
+
+	[Fact]
+	public void AKilledMonsterLeavesTheWaveAndIsDestroyedAtItsDeadEnd()
+	{
+		using (Game g = Playing(new Game()))
+		{
+			ground_zom_mover m = Monsters[0];
+			Shoot(g, "Head");
+			Assert.Equal("dead", m.zombie_health_mode);
+			Assert.StartsWith("dead", m.zombie_animation.Cast<AnimationState>().First(s => s.enabled).name);
+			Assert.False(m.zombie_data.head.active);
+			g.Run("wait 0.3");
+			Assert.Equal("1", g.Text("HitText/Label"));
+			Assert.False(m == null);
+			g.Run("wait 1.3");
+			Assert.True(m == null);
+			Assert.Single(Monsters);
+			Assert.Empty(Engine.Errors);
+		}
+	}
+
+	[Fact]
+	public void ClearingTheLastWaveShowsTheResultSavesItAndNextGoesToTheStore()
+	{
+		using (Game g = Playing(new Game()))
+		{
+			Shoot(g, "Head");
+			g.Run("wait 1");
+			Shoot(g, "Head");
+			for (int i = 0; i < 20 && GameObject.Find("Head") == null; i++) g.Run("wait 0.5");
+			Shoot(g, "Head");
+			g.Run("wait 4");
+			Assert.Equal("MISSION COMPLETE", g.Text("SystemMessage/Label"));
+			g.Run("wait 3");
+			Assert.Equal("1", g.Text("Mission/Value"));
+			Assert.Equal("100", g.Text("Accuracy/Value"));
+			Assert.Equal("100", g.Text("Headshot/Value"));
+			Assert.Equal("100", g.Text("Healthpoint/Value"));
+			Assert.Equal("25", g.Text("Total/Value"));
+			Assert.Equal(25, EasySave.loadInt("Gold"));
+			Assert.Equal(2, EasySave.loadInt("StoryStage"));
+			Assert.Equal(5, EasySave.loadInt("RANK_001"));
+			Assert.Equal(5, EasySave.loadInt("Medal"));
+			Assert.Equal("0,2", File.ReadAllText(Path.Combine(g.DataDir, "killingfloor", "score.txt")).Trim());
+			g.Run("tap NextButton", "wait 1");
+			Assert.Equal("map1_3", g.Scene);
+			g.Run("wait 2");
+			Assert.NotNull(Host.Find("ResultUI/Medal5"));
+			g.Run("tap NextButton");
+			g.WaitFor("TempScene", 3).WaitFor("03 Store", 3);
+			Assert.Equal(0, EasySave.loadInt("MissionModeType"));
+			Assert.Empty(Engine.Errors);
+		}
+	}
+}
