@@ -91,6 +91,9 @@ public static partial class Scenes
 		Button<PauseButton>(play, "PauseButton");
 		Button<ReloadButton>(play, "ReloadButton");
 		Button<ChangeWeaponButton>(play, "ChangeWeaponButton");
+		LocalMgr local = Add<LocalMgr>(ui.gameObject);
+		local.GameUI_ReloadBtn = Label(play, "ReloadButton/Label");
+		local.GameUI_ChangeBtn = Label(play, "ChangeWeaponButton/Label");
 		Button<ButtonEvent>(play, "FireTouch").buttonType = ButtonEvent.ButtonType.Fire;
 		Button<ButtonEvent>(play, "ReloadTouch").buttonType = ButtonEvent.ButtonType.Reload;
 		Button<ButtonEvent>(play, "ChangeTouch").buttonType = ButtonEvent.ButtonType.WeaponChange;
@@ -99,7 +102,8 @@ public static partial class Scenes
 		Button<GamePlayButton>(pause, "GamePlayButton");
 		Button<GameExitButton>(pause, "GameExitButton");
 		Button<GameStoreButton>(pause, "GameStoreButton");
-		Button<GamePlayButton>(Go("TutorialUI", ui).transform, "GamePlayButton");
+		Transform tutorial = Go("TutorialUI", ui).transform;
+		Button<GamePlayButton>(tutorial, "GamePlayButton");
 		Transform failed = Go("FailedUI", ui).transform;
 		Button<GameExitButton>(failed, "GameExitButton");
 		Button<GameStoreButton>(failed, "GameStoreButton");
@@ -115,6 +119,21 @@ public static partial class Scenes
 			medal.transform.localScale = new Vector3(192, 192, 1);
 		}
 		Button<NextButton>(result, "NextButton");
+		// LocalMgr's captions: tutorial notes, the buttons' labels, the result values' captions beside them
+		foreach (string t in new[] { "Area", "Change", "Fire", "Grenade", "Hp", "Number", "Pause", "Reload" }) Set(local, "Tutorial_" + t, Label(tutorial, t));
+		foreach (string v in new[] { "Accuracy", "Headshot", "Healthpoint", "Combopoint", "Total", "Mission" }) Set(local, "Result_" + v, Label(result, v + "/Label"));
+		local.Result_Cleared = Label(result, "Mission/Cleared");
+		local.Result_Replay = Label(result, "Replay");
+		local.Result_Next = Label(result, "NextButton/Label");
+		local.FailedUI_Exit = Label(failed, "GameExitButton/Label");
+		local.FailedUI_Failed1 = Label(failed, "Failed1");
+		local.FailedUI_Failed2 = Label(failed, "Failed2");
+		local.FailedUI_Replay = Label(failed, "Replay");
+		local.FailedUI_Store = Label(failed, "GameStoreButton/Label");
+		local.PauseUI_Exit = Label(pause, "GameExitButton/Label");
+		local.PauseUI_Play = Label(pause, "GamePlayButton/Label");
+		local.PauseUI_Replay = Label(pause, "Replay");
+		local.PauseUI_Store = Label(pause, "GameStoreButton/Label");
 		all.SetActiveRecursively(false);
 	}
 
