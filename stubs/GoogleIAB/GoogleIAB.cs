@@ -21,6 +21,7 @@ public static class GoogleIAB
 	public static void purchaseProduct(string sku)
 	{
 		Requests.Add("purchase " + sku);
+		UnityEngine.Engine.Log("[billing] purchase " + sku + (Silent ? ": no answer" : AnswerPaid ? ": paid" : ": unpaid"));
 		if (Silent) return;
 		// the answer comes later, as from the store app
 		GooglePurchase purchase = new GooglePurchase { productId = sku, orderId = "order" + Requests.Count };

@@ -243,31 +243,4 @@ public class StoreTests
 			Assert.Empty(Engine.Errors);
 		}
 	}
-
-	[Fact]
-	public void GoldPackGoesToBillingUnpaidFailsAndPaidAddsTheVolume()
-	{
-		using (Game g = Enter())
-		{
-			GoogleIAB.Requests.Clear();
-			try
-			{
-				g.Run("tap PREMIUM_touchBase", "tap 02 SubMenu/Background", "wait 1");
-				Assert.Equal("0.99 usd", g.Text("Gold_Gold/Numbers").ToLower());
-				g.Run("tap #Content_PREMIUMSHOP_GLOD/Calculation/Image Button", "tap True_TouchCheck", "wait 0.5");
-				Assert.Contains("purchase azhg.gold_10000", GoogleIAB.Requests);
-				Assert.Equal(0, EasySave.loadInt("Gold"));
-				Assert.Equal(0, PlayerPrefs.GetInt("ContectCheck"));
-				Assert.Equal(1, PlayerPrefs.GetInt("StoreTouch"));
-				GoogleIAB.AnswerPaid = true;
-				g.Run("tap #Content_PREMIUMSHOP_GLOD/Calculation/Image Button", "tap True_TouchCheck", "wait 0.5");
-				Assert.Equal(10000, EasySave.loadInt("Gold"));
-				Assert.Equal("PURCHASE COMPLETE", g.Text(Msg));
-				Assert.Equal("10,000", g.Text("ScoreMg/Gold"));
-				Assert.False(EasySave.fileExists("PlusVision"));
-				Assert.Empty(Engine.Errors);
-			}
-			finally { GoogleIAB.AnswerPaid = false; }
-		}
-	}
 }

@@ -182,6 +182,7 @@ public class Gold_BuyCountorl : MonoBehaviour {
             else if (StoreMessagBase.TrueCheck == 2){
                 StoreMessagBase.TrueCheck   = 0;       
                 Process_waiting             = false;
+                InAppFlag                   = false;
             }
             else {
                 StoreMessagBase.TrueCheck   = 0;           

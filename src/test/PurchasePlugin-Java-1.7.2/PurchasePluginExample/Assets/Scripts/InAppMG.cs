@@ -294,6 +294,7 @@ public class InAppMG : MonoBehaviour
 				
 				// 구매중 상태를 끝낸다.
 				ContectCheck = false;
+				PlayerPrefs.SetInt("ContectCheck", 0);
 				
 				// 구매에 이상이 있으므로 실패처리
 				Check = false;

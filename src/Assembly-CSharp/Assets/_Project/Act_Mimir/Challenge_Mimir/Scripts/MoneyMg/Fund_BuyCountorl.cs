@@ -275,6 +275,7 @@ public class Fund_BuyCountorl : MonoBehaviour
             {
                 StoreMessagBase.TrueCheck = 0;
                 Process_waiting = false;
+                InAppFlag = false;
             }
             else
             {
