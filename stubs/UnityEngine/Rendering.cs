@@ -7,7 +7,6 @@ namespace UnityEngine
 		public bool enabled = true;
 		public Material material = new Material();
 		public Material[] materials = new Material[0];
-		public Material sharedMaterial { get { return material; } set { material = value; } }
 		public Material[] sharedMaterials { get { return materials; } set { materials = value; } }
 	}
 	public class MeshRenderer : Renderer { }

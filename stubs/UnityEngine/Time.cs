@@ -6,22 +6,19 @@ namespace UnityEngine
 {
 	public static class Time
 	{
-		static double _time, _fixedTime, _real;
+		static double _time, _fixedTime;
 		static float _delta;
 		static bool inFixed;
 		public static float timeScale = 1;
 		public static float fixedDeltaTime = 0.02f;
-		public static int frameCount { get { return Engine.frame; } }
 
 		public static float time { get { return (float)(inFixed ? _fixedTime : _time); } }
 		public static float deltaTime { get { return inFixed ? fixedDeltaTime : _delta; } }
 		public static float timeSinceLevelLoad { get { return time - Engine.levelLoadTime; } }
-		public static float realtimeSinceStartup { get { return (float)_real; } }
 
-		internal static void Reset() { _time = _fixedTime = _real = 0; _delta = 0; timeScale = 1; inFixed = false; }
+		internal static void Reset() { _time = _fixedTime = 0; _delta = 0; timeScale = 1; inFixed = false; }
 		internal static void BeginFrame(float real)
 		{
-			_real += real;
 			_delta = real * timeScale;
 			_time += _delta;
 		}
