@@ -1,5 +1,5 @@
 // The host: settings from the environment, the scene loader, the frame loop and the typed commands
-// (tap, press, release, drag, click, hold, key, orient, slider, wait, show, prefs, quit).
+// (tap, press, release, drag, click, hold, key, orient, slider, background, wait, show, prefs, quit).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -63,6 +63,7 @@ public class Host
 				case "key": Key((KeyCode)Enum.Parse(typeof(KeyCode), w[1], true)); break;
 				case "orient": Input.deviceOrientation = (DeviceOrientation)Enum.Parse(typeof(DeviceOrientation), w[1], true); Frames(2); break;
 				case "slider": Slider(Target(string.Join(" ", w.Skip(1).Take(w.Length - 2))), F(w[w.Length - 1])); break;
+				case "background": Engine.Broadcast("OnApplicationPause", true); Frames(1); Engine.Broadcast("OnApplicationPause", false); Frames(1); break;
 				case "wait": Wait(F(w[1])); break;
 				case "show": Show(); break;
 				case "prefs": Prefs(); break;

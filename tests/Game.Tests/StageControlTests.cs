@@ -105,6 +105,9 @@ public class StageControlTests
 			Assert.Equal(1f, Time.timeScale);
 			Assert.Equal("Play", Gsm.GameState);
 			Assert.NotNull(Host.Find("PlayingUI"));
+			g.Run("background");
+			Assert.Equal("Pause", Gsm.GameState);
+			Assert.NotNull(Host.Find("PauseUI"));
 			Assert.Empty(Engine.Errors);
 		}
 	}
