@@ -70,6 +70,21 @@ public class StageRuleTests
 	}
 
 	[Fact]
+	public void NextAfterTheLastStageGoesToTheEndingThenTheTitle()
+	{
+		using (Game g = new Game())
+		{
+			g.Start("01 Title").Run("wait 0.5");
+			EasySave.saveInt(1, "MaxStage");
+			g.Host.Start("Stage1");
+			Clear(g, 0);
+			g.Run("wait 4", "tap NextButton");
+			g.WaitFor("TempScene", 3).WaitFor("congratulationScene", 3).WaitFor("01 Title", 5);
+			Assert.Empty(Engine.Errors);
+		}
+	}
+
+	[Fact]
 	public void AShotSoonerThanTheGunsShotDelaySpendsNoBulletNorHitsAndAHeldAutomaticFiresAtThatRate()
 	{
 		using (Game g = Playing(new Game()))
