@@ -11,7 +11,6 @@ public class UIAtlas : Object
 	public class Sprite
 	{
 		public string name;
-		public Rect outer = new Rect(0, 0, 64, 64);
 		public Rect inner = new Rect(0, 0, 64, 64);
 	}
 
@@ -22,9 +21,7 @@ public class UIAtlas : Object
 public class UIWidget : MonoBehaviour
 {
 	public Color color = Color.white;
-	public int depth;
 	public float alpha { get { return color.a; } set { color.a = value; } }
-	public void MakePixelPerfect() { }
 }
 
 public class UILabel : UIWidget
@@ -33,8 +30,7 @@ public class UILabel : UIWidget
 	public UIFont font;
 	public string text = "";
 	public Effect effectStyle;
-	public Vector2 effectDistance = Vector2.zero;
-	public Color effectColor = Color.black;
+	public Vector2 effectDistance;
 }
 
 public class UISprite : UIWidget
@@ -60,7 +56,6 @@ public class UIScrollBar : MonoBehaviour
 public class UIDraggablePanel : MonoBehaviour
 {
 	public Vector3 scale = new Vector3(0, 1, 0);
-	public float momentumAmount = 35;
 
 	public void Press(bool pressed)
 	{

@@ -87,7 +87,6 @@ namespace UnityEngine
 		}
 		public static string GetString(string key) { return GetString(key, ""); }
 		public static string GetString(string key, string defaultValue) { string v; return Prefs.TryGetValue(key, out v) ? v : defaultValue; }
-		public static bool HasKey(string key) { return Prefs.ContainsKey(key); }
 		public static void DeleteKey(string key) { if (Prefs.Remove(key)) Save(); }
 		public static void DeleteAll() { Prefs.Clear(); Save(); }
 		public static IEnumerable<KeyValuePair<string, string>> All() { return new Dictionary<string, string>(Prefs); }
@@ -96,7 +95,6 @@ namespace UnityEngine
 	public class TextAsset : Object
 	{
 		public string text { get; internal set; }
-		public byte[] bytes { get { return System.Text.Encoding.UTF8.GetBytes(text); } }
 	}
 
 	public static class Resources
@@ -122,7 +120,6 @@ namespace UnityEngine
 			}
 			return Placeholder(path, type);
 		}
-		public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
 
 		public static Object[] LoadAll(string folder) { return LoadAll(folder, typeof(TextAsset)); }
 		public static Object[] LoadAll(string folder, Type type)
@@ -177,9 +174,6 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) { Engine.Log(message == null ? "Null" : message.ToString()); }
-		public static void LogWarning(object message) { Engine.Log("[warning] " + message); }
 		public static void LogError(object message) { Engine.Log("[error] " + message); }
-		public static void DrawLine(Vector3 a, Vector3 b) { }
-		public static void DrawRay(Vector3 a, Vector3 b) { }
 	}
 }

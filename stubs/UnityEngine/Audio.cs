@@ -11,10 +11,7 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public float volume = 1;
-		public float pitch = 1;
 		public bool loop;
-		public bool mute;
-		public bool playOnAwake = true;
 		bool playing;
 		float started;
 
@@ -29,7 +26,6 @@ namespace UnityEngine
 			Played(clip);
 		}
 		public void Stop() { playing = false; }
-		public void Pause() { playing = false; }
 		public void PlayOneShot(AudioClip c) { PlayOneShot(c, 1); }
 		public void PlayOneShot(AudioClip c, float volumeScale) { if (c != null) Played(c); }
 
@@ -39,6 +35,4 @@ namespace UnityEngine
 			if (Verbose) Engine.Log("[sound] " + c.name);
 		}
 	}
-
-	public class AudioListener : Behaviour { public static float volume = 1; }
 }

@@ -117,7 +117,7 @@ namespace UnityEngine
 				if (now && on.Add(mb)) Call(mb, "OnEnable", null, false);
 				else if (!now && on.Remove(mb))
 				{
-					if (!act) StopCoroutines(mb, null);
+					if (!act) StopCoroutines(mb);
 					Call(mb, "OnDisable", null, false);
 				}
 			}
@@ -211,7 +211,7 @@ namespace UnityEngine
 			MonoBehaviour mb = c as MonoBehaviour;
 			if (mb != null)
 			{
-				StopCoroutines(mb, null);
+				StopCoroutines(mb);
 				if (on.Remove(mb)) Call(mb, "OnDisable", null, false);
 				if (mb.awoken) Call(mb, "OnDestroy", null, false);
 			}
@@ -273,7 +273,6 @@ namespace UnityEngine
 			Routine r = new Routine { owner = owner };
 			if (e == null) { r.handle.done = true; return r.handle; }
 			r.stack.Push(e);
-			r.handle.method = e.GetType().Name;
 			routines.Add(r);
 			Advance(r);
 			return r.handle;
@@ -314,20 +313,14 @@ namespace UnityEngine
 			}
 		}
 
-		internal static void StopCoroutines(MonoBehaviour owner, string method)
+		internal static void StopCoroutines(MonoBehaviour owner)
 		{
 			foreach (Routine r in routines.ToArray())
-				if (r.owner == (object)owner && (method == null || r.handle.method.Contains("<" + method + ">")))
+				if (r.owner == (object)owner)
 				{
 					r.handle.done = true;
 					routines.Remove(r);
 				}
-		}
-
-		internal static IEnumerator Delayed(MonoBehaviour mb, string method, float time)
-		{
-			yield return new WaitForSeconds(time);
-			Call(mb, method, null, false);
 		}
 	}
 }

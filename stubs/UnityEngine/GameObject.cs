@@ -72,13 +72,6 @@ namespace UnityEngine
 			return !path.StartsWith("/") || t == null;
 		}
 
-		public static GameObject FindWithTag(string tag)
-		{
-			foreach (GameObject go in Engine.SceneObjects())
-				if (go.activeInHierarchy && go.tag == tag) return go;
-			return null;
-		}
-
 		public Component AddComponent(Type type)
 		{
 			Component c = (Component)Activator.CreateInstance(type);
@@ -116,13 +109,6 @@ namespace UnityEngine
 		}
 		public T GetComponentInChildren<T>() where T : Component { return (T)GetComponentInChildren(typeof(T)); }
 
-		public Component[] GetComponents(Type type)
-		{
-			List<Component> l = new List<Component>();
-			foreach (Component c in components) if (type.IsInstanceOfType(c)) l.Add(c);
-			return l.ToArray();
-		}
-
 		public Component[] GetComponentsInChildren(Type type) { return GetComponentsInChildren(type, false); }
 		public Component[] GetComponentsInChildren(Type type, bool includeInactive)
 		{
@@ -159,11 +145,6 @@ namespace UnityEngine
 			if (!received && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + methodName + " has no receiver! (" + name + ")");
 		}
-		public void BroadcastMessage(string methodName, object value)
-		{
-			SendMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
-			foreach (Transform child in transform.children.ToArray()) child.gameObject.BroadcastMessage(methodName, value);
-		}
 
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 		public Animation animation { get { return GetComponent<Animation>(); } }
@@ -171,7 +152,6 @@ namespace UnityEngine
 		public Collider collider { get { return GetComponent<Collider>(); } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Camera camera { get { return GetComponent<Camera>(); } }
-		public bool CompareTag(string t) { return tag == t; }
 	}
 
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }

@@ -8,7 +8,6 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool enabled = true;
-		public bool isTrigger;
 		public Rigidbody attachedRigidbody { get { return GetComponent<Rigidbody>(); } }
 		// distance along the ray to this collider, or -1
 		internal virtual float Intersect(Ray ray) { return -1; }
@@ -117,7 +116,6 @@ namespace UnityEngine
 		public static implicit operator int(LayerMask m) { return m.value; }
 		public static implicit operator LayerMask(int v) { return new LayerMask { value = v }; }
 		public static int NameToLayer(string name) { return Array.IndexOf(names, name); }
-		public static string LayerToName(int layer) { return layer >= 0 && layer < names.Length ? names[layer] : ""; }
 	}
 
 	[Flags]
@@ -151,18 +149,11 @@ namespace UnityEngine
 				rb.transform.position += v * dt;
 			}
 		}
-		public void AddForce(Vector3 f) { velocity += f / mass; }
 	}
 
 	public class Camera : Behaviour
 	{
 		public float fieldOfView = 60;
-		public float nearClipPlane = 0.3f;
-		public float farClipPlane = 1000;
-		public bool orthographic;
-		public float orthographicSize = 1;
-		public int cullingMask = -1;
-		public float depth;
 
 		public static Camera main
 		{

@@ -11,7 +11,6 @@ namespace UnityEngine
 	}
 	public class MeshRenderer : Renderer { }
 	public class SkinnedMeshRenderer : Renderer { public Mesh sharedMesh; }
-	public class MeshFilter : Component { public Mesh mesh; public Mesh sharedMesh; }
 
 	public class Material : Object
 	{
@@ -21,7 +20,6 @@ namespace UnityEngine
 		public Material(Material source) { color = source.color; mainTexture = source.mainTexture; name = source.name; }
 	}
 	public class Texture : Object { public int width, height; }
-	public class Texture2D : Texture { }
 	public class Mesh : Object { }
 
 	public class GUITexture : Behaviour { public Texture texture; public Color color = Color.white; public Rect pixelInset; }
@@ -33,7 +31,6 @@ namespace UnityEngine
 		public static bool Button(Rect position, string text) { return false; }
 		public static void Box(Rect position, string text) { }
 		public static string TextArea(Rect position, string text) { return text; }
-		public static void Label(Rect position, string text) { }
 	}
 
 	public static class Gizmos

@@ -52,7 +52,6 @@ namespace UnityEngine
 
 		public static bool GetKey(KeyCode k) { return held.Contains(k); }
 		public static bool GetKeyDown(KeyCode k) { return down.Contains(k); }
-		public static bool GetKeyUp(KeyCode k) { return up.Contains(k); }
 		public static bool GetKey(string k) { return GetKey(Key(k)); }
 		public static bool GetKeyDown(string k) { return GetKeyDown(Key(k)); }
 		static KeyCode Key(string name)
@@ -60,12 +59,10 @@ namespace UnityEngine
 			if (name.Length == 1 && char.IsDigit(name[0])) return KeyCode.Alpha0 + (name[0] - '0');
 			return (KeyCode)System.Enum.Parse(typeof(KeyCode), name, true);
 		}
-		public static bool GetMouseButton(int b) { return mouseHeld[b]; }
 		public static bool GetMouseButtonDown(int b) { return mouseDown[b]; }
 		public static bool GetMouseButtonUp(int b) { return mouseUp[b]; }
 		public static int touchCount { get { return touchList.Count; } }
 		public static Touch GetTouch(int i) { return touchList[i]; }
-		public static Touch[] touches { get { return touchList.ToArray(); } }
 
 		// ---- the host's side ----
 		public static void SetKey(KeyCode k, bool pressed)
