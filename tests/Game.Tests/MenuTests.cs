@@ -83,6 +83,26 @@ public class MenuTests
 	}
 
 	[Fact]
+	public void OptionSwitchesFlipShowAndKeepTheirSetting()
+	{
+		using (Game g = Menu())
+		{
+			g.Run("tap Option", "tap Music_Switch", "tap Contorller_Switch");
+			Assert.Equal("Option_Off", g.SpriteName("Button/Music_Switch"));
+			Assert.Equal("Option_Left", g.SpriteName("Button/Contorller_Switch"));
+			Assert.Equal(1, PlayerPrefs.GetInt("Music"));
+			g.Run("tap Music_Switch");
+			Assert.Equal("Option_On", g.SpriteName("Button/Music_Switch"));
+			Assert.Equal(0, PlayerPrefs.GetInt("Music"));
+
+			g.Start("02 MainScene").Run("wait 1.5");
+			Assert.Equal("Option_Left", g.SpriteName("Button/Contorller_Switch"));
+			Assert.Equal("Option_On", g.SpriteName("Button/Music_Switch"));
+			Assert.Empty(Engine.Errors);
+		}
+	}
+
+	[Fact]
 	public void InfoTabsLinksAndClose()
 	{
 		using (Game g = Menu())

@@ -28,6 +28,9 @@ public class OptionSwitch : MonoBehaviour
 		if(OnOption)
 		{
 			// 켜질때 처리
+			string key = name.Replace("_Switch", "");
+			PlayerPrefs.SetInt(key, 1 - PlayerPrefs.GetInt(key));
+			(transform.parent.parent.GetComponent("OptionState") as OptionState).OnShow();
 		}
 		else
 		{
