@@ -103,6 +103,14 @@ public class Host
 	{
 		Collider c = go.GetComponent<Collider>();
 		if (c == null || !c.enabled) throw new HostError("\"" + PathOf(go) + "\" has no collider to touch");
+		if (!OnScreen(go)) throw new HostError("\"" + PathOf(go) + "\" is off the screen");
+	}
+
+	// NGUI's UI Root puts the screen's centre at 0,0 with a unit a pixel; the game hides things by moving them far off
+	static bool OnScreen(GameObject go)
+	{
+		Vector3 p = go.transform.position;
+		return Math.Abs(p.x) <= Screen.width / 2 && Math.Abs(p.y) <= Screen.height / 2;
 	}
 
 	public void Tap(GameObject go)
@@ -126,7 +134,7 @@ public class Host
 		Frames(1);
 		go.SendMessage("OnDrag", new Vector2(dx, dy), SendMessageOptions.DontRequireReceiver);
 		Frames(1);
-		Press(go, false);
+		go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);	// the finger lets go where the drag took it
 		Frames(1);
 	}
 
@@ -171,7 +179,9 @@ public class Host
 		Engine.Log("[show] scene " + Application.loadedLevelName + ", time " + Time.time.ToString("0.0") + " s");
 		foreach (GameObject go in Engine.AllObjects())
 		{
-			if (!go.activeInHierarchy) continue;
+			if (!go.activeInHierarchy || !OnScreen(go)) continue;
+			UIWidget w = go.GetComponent<UIWidget>();
+			if (w != null && w.alpha == 0) continue;
 			UILabel l = go.GetComponent<UILabel>();
 			if (l != null && l.text != "") Engine.Log("  " + PathOf(go) + ": \"" + l.text + "\"");
 			UISprite s = go.GetComponent<UISprite>();
@@ -187,7 +197,7 @@ public class Host
 			Collider c = go.activeInHierarchy && go.layer == layer ? go.GetComponent<Collider>() : null;
 			if (c == null || !c.enabled) continue;
 			Vector3 p = cam.WorldToScreenPoint(go.transform.position);
-			if (p.z > 0) Engine.Log("  target " + PathOf(go) + " at " + p.x.ToString("0") + " " + p.y.ToString("0"));
+			if (p.z > 0 && p.x >= 0 && p.x <= Screen.width && p.y >= 0 && p.y <= Screen.height) Engine.Log("  target " + PathOf(go) + " at " + p.x.ToString("0") + " " + p.y.ToString("0"));
 		}
 	}
 

@@ -28,9 +28,9 @@ public static partial class Scenes
 		for (int i = 0; i < 12; i++) rps.respawnAnimationNames[i] = "spawn2";
 		gsm.respawnPointScript = rps;
 		gsm.playerInterface = Add<PlayerInterfaceScript>(all.transform, "Player");
-		gsm.GunTestImage = Go("Crosshair", all.transform, 0, 0, 1);
+		gsm.GunTestImage = Go("Crosshair", all.transform, 0, 1.6f, 1);
 
-		GameObject cam = Go("Main Camera", all.transform);
+		GameObject cam = Go("Main Camera", Go("Eye", all.transform, 0, 1.6f).transform);	// the player's eye height; ShakeCam moves the camera about its parent
 		cam.tag = "MainCamera";
 		Add<Camera>(cam);
 		Add<IngameCameraController>(cam);

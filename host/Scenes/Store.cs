@@ -69,6 +69,7 @@ public static partial class Scenes
 		GameObject list = Go("#ListMenu", body);
 		GameObject drag = Go("_Drag", list.transform, 0, 19);
 		GameObject grid = Go("Grid", drag.transform);
+		Add<RowGrid>(grid);
 		ItemMg im = Add<ItemMg>(list);
 		im.sources_Item = Resources.Load("sources_Item", typeof(Transform)) as Transform;
 		im._Drag = drag;
@@ -106,6 +107,16 @@ public static partial class Scenes
 
 		storeOb.SetActiveRecursively(false);
 		tip.SetActiveRecursively(false);
+	}
+
+	// NGUI's UIGrid on the list's "Grid": the rows stand one under another, 39 units apart
+	class RowGrid : MonoBehaviour
+	{
+		void LateUpdate()
+		{
+			int row = 0;
+			foreach (Transform t in transform) t.localPosition = new Vector3(0, -39 * row++, 0);
+		}
 	}
 
 	// the list row: DragItemLayout with its parts, touched to scroll the list

@@ -82,9 +82,9 @@ public class PremiumTests : IDisposable
 			Assert.Equal("REALLY WANT TO BUY THIS?", g.Text(Msg + 1));
 			g.Run("tap False_TouchCheck", "wait 0.2", "drag Item05 0 39", "tap " + Gold + "Calculation/Image Button");
 			Assert.Equal(new[] { "CAN NOT BU MORE", "LIMIT = 999,999,999" }, new[] { g.Text(Msg + 1), g.Text(Msg + 2) });
-			g.Run("tap True_TouchCheck", "wait 0.5", "tap 01 SubMenu/Background", "wait 1", "tap " + Fund + "Calculation/Image Button");
+			g.Run("tap False_TouchCheck", "wait 0.5", "tap 01 SubMenu/Background", "wait 1", "tap " + Fund + "Calculation/Image Button");
 			Assert.Equal(new[] { "CAN NOT BU MORE", "LIMIT = 99,999" }, new[] { g.Text(Msg + 1), g.Text(Msg + 2) });
-			g.Run("tap True_TouchCheck", "wait 0.5");
+			g.Run("tap False_TouchCheck", "wait 0.5");
 			Assert.Equal(0, Purchases);
 			Assert.Equal(new[] { 999989999, 9999901 }, new[] { EasySave.loadInt("Gold"), EasySave.loadInt("Cash") });
 			Assert.Equal(1, PlayerPrefs.GetInt("StoreTouch"));

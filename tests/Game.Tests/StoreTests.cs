@@ -144,7 +144,7 @@ public class StoreTests
 			Assert.Equal(10000, Y("#StageMessage"));
 			EasySave.saveInt(5, "DOC-26_LV");
 			EasySave.saveInt(99999, "Gold");
-			g.Run("drag Item05 0 -312", "tap Calculation/Image Button");
+			g.Run("drag Item12 0 -312", "tap Calculation/Image Button");
 			Assert.Equal("DOC-26", g.Text(Guns + "Guns_ItemMg/Label"));
 			Assert.Equal(10000, Y("#StageMessage"));
 			Assert.Equal(5, EasySave.loadInt("DOC-26_LV"));
@@ -204,6 +204,9 @@ public class StoreTests
 			EasySave.saveInt(990, "Basic_Graned_Num");
 			g.Run("tap Calculation10/Image Button");
 			Assert.Equal("LIMIT = 999", g.Text("#StageMessage/Label/Message_#2"));
+			g.Run("tap True_TouchCheck", "wait 0.2");   // the message hides its Yes off the screen
+			Assert.Contains("[host] \"UI Root/StoreOb/#StageMessage/Button/True_TouchCheck\" is off the screen", g.Log);
+			Assert.Equal(990, EasySave.loadInt("Basic_Graned_Num"));
 			g.Run("tap False_TouchCheck", "wait 0.2");
 			Assert.Equal(990, EasySave.loadInt("Basic_Graned_Num"));
 			g.Run("tap Use_Slot/Slot_01/TouchBase");
