@@ -1,5 +1,5 @@
 // The host: settings from the environment, the scene loader, the frame loop and the typed commands
-// (tap, press, release, drag, click, hold, key, orient, slider, background, wait, show, prefs, quit).
+// (tap, press, release, drag, click, hold, swipe, key, orient, slider, background, wait, show, prefs, quit).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -24,6 +24,7 @@ public class Host
 		if ((v = Environment.GetEnvironmentVariable("GAME_SERVER")) != null) Engine.ServerAddress = v;
 		Engine.SceneLoader = Scenes.Build;
 		Engine.QuitHandler = () => Quit = true;
+		AudioSource.Verbose = true;
 		Scenes.RegisterPrefabs();
 	}
 
@@ -60,6 +61,7 @@ public class Host
 				case "drag": Drag(Target(string.Join(" ", w.Skip(1).Take(w.Length - 3))), F(w[w.Length - 2]), F(w[w.Length - 1])); break;
 				case "click": Click(F(w[1]), F(w[2]), 0); break;
 				case "hold": Click(F(w[1]), F(w[2]), F(w[3])); break;
+				case "swipe": Swipe(F(w[1]), F(w[2]), F(w[3]), F(w[4]), F(w[5])); break;
 				case "key": Key((KeyCode)Enum.Parse(typeof(KeyCode), w[1], true)); break;
 				case "orient": Input.deviceOrientation = (DeviceOrientation)Enum.Parse(typeof(DeviceOrientation), w[1], true); Frames(2); break;
 				case "slider": Slider(Target(string.Join(" ", w.Skip(1).Take(w.Length - 2))), F(w[w.Length - 1])); break;
@@ -138,21 +140,28 @@ public class Host
 		Frames(1);
 	}
 
-	void Click(float x, float y, float seconds)
+	void Click(float x, float y, float seconds) { Swipe(x, y, 0, 0, seconds); }
+
+	// the mouse button (and on a phone one touch) down at x y, moved in equal steps each frame by dx dy over the seconds, up there
+	void Swipe(float x, float y, float dx, float dy, float seconds)
 	{
-		Input.mousePosition = new Vector3(x, y, 0);
-		Input.SetMouseButton(0, true);
-		if (Engine.Platform == RuntimePlatform.Android || Engine.Platform == RuntimePlatform.IPhonePlayer)
-			Input.SetTouches(new[] { new Touch { fingerId = 0, position = new Vector2(x, y), phase = TouchPhase.Began } });
-		Frames(1);
-		int held = (int)Math.Round(seconds / Engine.FrameTime);
-		for (int i = 0; i < held && !Quit; i++)
+		bool phone = Engine.Platform == RuntimePlatform.Android || Engine.Platform == RuntimePlatform.IPhonePlayer;
+		Action<Vector2, TouchPhase> finger = (at, phase) =>
 		{
-			if (Input.touchCount > 0) Input.SetTouches(new[] { new Touch { fingerId = 0, position = new Vector2(x, y), phase = TouchPhase.Stationary } });
+			Input.mousePosition = at;
+			if (phone) Input.SetTouches(new[] { new Touch { fingerId = 0, position = at, phase = phase } });
+		};
+		Input.SetMouseButton(0, true);
+		finger(new Vector2(x, y), TouchPhase.Began);
+		Frames(1);
+		int steps = (int)Math.Round(seconds / Engine.FrameTime);
+		for (int i = 1; i <= steps && !Quit; i++)
+		{
+			finger(new Vector2(x + dx * i / steps, y + dy * i / steps), dx == 0 && dy == 0 ? TouchPhase.Stationary : TouchPhase.Moved);
 			Engine.Frame();
 		}
 		Input.SetMouseButton(0, false);
-		if (Input.touchCount > 0) Input.SetTouches(new[] { new Touch { fingerId = 0, position = new Vector2(x, y), phase = TouchPhase.Ended } });
+		finger(new Vector2(x + dx, y + dy), TouchPhase.Ended);
 		Frames(1);
 		Input.SetTouches(new Touch[0]);
 	}
@@ -192,6 +201,12 @@ public class Host
 		Camera cam = Camera.main;
 		int layer = LayerMask.NameToLayer("3d");
 		if (cam == null) return;
+		GameObject cross = Find("Crosshair");
+		if (cross != null)
+		{
+			Vector3 c = cam.WorldToScreenPoint(cross.transform.position);
+			Engine.Log("  crosshair at " + c.x.ToString("0") + " " + c.y.ToString("0"));
+		}
 		foreach (GameObject go in Engine.AllObjects())
 		{
 			Collider c = go.activeInHierarchy && go.layer == layer ? go.GetComponent<Collider>() : null;

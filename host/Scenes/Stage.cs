@@ -20,7 +20,7 @@ public static partial class Scenes
 		gsm.missionDataMgrScript = Add<MissionDataMgrScript>(sys);
 		gsm.monsterDataMgr = Add<MonsterDataMgr>(sys);
 		starter.MainOb = all; starter.gameSystem = gsm; starter.mapNameMgr = Add<MapNameMgr>(sys);
-		gsm.GameState = "Waiting"; gsm.PlayerLife = 100; gsm.ZedTimeScale = 3; gsm.EndComboTime = 3; gsm.BombCoolTime = 10;
+		gsm.GameState = "Waiting"; gsm.PlayerLife = 100; gsm.ZedTimeScale = 3; gsm.EndComboTime = 10; gsm.BombCoolTime = 10;	// EndComboTime: a combo carries from one wave's last kill to the next wave's first, about 6 s later
 
 		RespawnPointScript rps = Add<RespawnPointScript>(all.transform, "RespawnPoint");
 		rps.missionMgr = gsm.missionDataMgrScript;

@@ -44,6 +44,7 @@ public class MenuTests
 		{
 			g.Run("tap PlayButton");
 			Assert.True(Host.Find("FadeMG").GetComponent<FadeInOut>().bRunning);
+			Assert.Contains("[sound] YES", g.Log);
 			g.WaitFor("TempScene", 2);
 			Assert.Equal("Stage1", PlayerPrefs.GetString("Scene"));
 			Assert.Equal(nowAfter, EasySave.loadInt("NowStage"));

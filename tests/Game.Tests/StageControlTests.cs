@@ -149,42 +149,54 @@ public class StageControlTests
 		}
 	}
 
+	static Vector3 Crosshair(Game g)
+	{
+		string[] at = g.Run("show").Log.Last(l => l.StartsWith("  crosshair at ")).Split(' ');
+		return new Vector3(float.Parse(at[4]), float.Parse(at[5]), 0);
+	}
+
 	[Fact]
-	public void OnAPhoneALeftDragAimsAndTheFireAreaOrButtonFires()
+	public void OnAPhoneALeftSwipeAimsTheCrosshairAndTheFireAreaOrButtonFiresThere()
 	{
 		using (Game g = Playing(new Game(platform: RuntimePlatform.Android)))
 		{
-			Input.SetTouches(new[] { new Touch { fingerId = 0, position = new Vector2(100, 100), phase = TouchPhase.Began } });
-			g.Host.Frames(1);
-			Input.SetTouches(new[] { new Touch { fingerId = 0, position = new Vector2(110, 100), phase = TouchPhase.Moved } });
-			g.Host.Frames(1);
-			Input.SetTouches(new Touch[0]);
-			Assert.Equal(new Vector3(265, 160, 0), Gsm.playerInterface.bulletPosition);
-			g.Run("click 470 10");
+			ground_zom_mover m = Monsters[0];
+			g.Run("click 470 10");   // the crosshair at the centre: off the monster
 			Assert.Equal("11/60", g.Text("BulletCount"));
-			g.Run("press FireTouch", "wait 0.3", "release FireTouch");
+			Assert.Equal(20, m.zombie_data.life);
+			for (int i = 0; i < 2; i++)   // the view turns toward the crosshair: a second swipe puts it back on the monster
+			{
+				Vector3 c = Crosshair(g), p = Camera.main.WorldToScreenPoint(m.zombie_data.body.transform.position);
+				g.Run("swipe 100 100 " + (p.x - c.x) / 2.5f + " " + (p.y - c.y) / 2.5f + " 0.3");   // sensitivity 5: 2.5 pixels a pixel
+			}
+			Vector3 aim = Crosshair(g) - Camera.main.WorldToScreenPoint(m.zombie_data.body.transform.position);
+			Assert.InRange(aim.x * aim.x + aim.y * aim.y, 0, 100);
+			g.Run("click 470 10");
 			Assert.Equal("10/60", g.Text("BulletCount"));
+			Assert.Equal(10, m.zombie_data.life);
+			g.Run("press FireTouch", "wait 0.3", "release FireTouch");
+			Assert.Equal("9/60", g.Text("BulletCount"));
 			g.Run("tap ReloadButton", "wait 1.3");
-			Assert.Equal("12/58", g.Text("BulletCount"));
+			Assert.Equal("12/57", g.Text("BulletCount"));
 			Assert.Empty(Engine.Errors);
 		}
 	}
 
 	[Fact]
-	public void KillsWithinTheComboTimeCountUpAndEveryTwentiethSlowsTime()
+	public void KillsCarryTheComboFromWaveToWaveAndTheTwentiethSlowsTime()
 	{
-		using (Game g = Playing(new Game()))
+		using (Game g = Stage(new Game(), 101))   // four waves of five or six
 		{
-			g.Run("wait 1");
-			Shoot(g, "Head");
-			g.Run("wait 0.3");
-			Shoot(g, "Head");
-			g.Run("wait 0.3");
-			Assert.Equal("2", g.Text("HitText/Label"));
-			Gsm.ComboCount = 18;
-			Gsm.Combo();
-			Assert.Equal("19", g.Text("HitText/Label"));
-			Gsm.Combo();
+			g.Run("wait 8");
+			for (int i = 0; i < 600 && Gsm.ComboCount < 20; i++)
+			{
+				if (Gsm.MyGuns[0, 0].m_BulletCount < 1) g.Run("key R", "wait 1.3");
+				ground_zom_mover m = Monsters.FirstOrDefault(z => z.zombie_data.head.active && z.zombie_data.head.collider.enabled);
+				Vector3 p = m == null ? Vector3.zero : Camera.main.WorldToScreenPoint(m.zombie_data.head.transform.position);
+				g.Run(m == null ? "wait 0.1" : "click " + p.x + " " + p.y, "wait 0.2");
+			}
+			Assert.Equal("20", g.Text("HitText/Label"));
+			Assert.True(GameSystemMgrScript.WaveLevel > 3);
 			Assert.Equal(0.5f, Time.timeScale);
 			g.Run("wait 6.1");
 			Assert.Equal(1f, Time.timeScale);

@@ -150,6 +150,10 @@ public class StageTests
 			Assert.True(m.zombie_data.life <= 0);
 			Assert.NotNull(Host.Find("HitMessage/HeadShot"));
 			Assert.Equal("9/60", g.Text("BulletCount"));
+			string[] heard = g.Log.Where(l => l.StartsWith("[sound] ")).TakeLast(3).ToArray();   // the shot, the kill, the headshot
+			Assert.Equal("[sound] DOC-26", heard[0]);
+			Assert.StartsWith("[sound] peoplezombie_dead", heard[1]);
+			Assert.Equal("[sound] human_headshot", heard[2]);
 			Assert.Empty(Engine.Errors);
 		}
 	}
