@@ -113,6 +113,24 @@ public class StageControlTests
 	}
 
 	[Fact]
+	public void APanelShownAgainKeepsOffWhatItsOwnersHadSwitchedOff()
+	{
+		using (Game g = Stage(new Game()).Run("wait 6.5", "tap TutorialUI/GamePlayButton"))   // the tutorial panel hid the playing panel, its button shows it again
+		{
+			foreach (string hidden in new[] { "SystemText/ReloadImage", "HitMessage/HeadShot", "HitMessage/Critical", "HitMessage/Reload" }) Assert.Null(Host.Find(hidden));
+			Gsm.MyGuns[0, 0].m_BulletCount = 1;
+			g.Run("wait 1.5", "click 20 300");
+			Assert.NotNull(Host.Find("SystemText/ReloadImage"));
+			g.Run("tap PauseButton", "tap PauseUI/GamePlayButton");
+			Assert.NotNull(Host.Find("SystemText/ReloadImage"));
+			Assert.Null(Host.Find("HitMessage/HeadShot"));
+			g.Run("key R", "wait 1.3");
+			Assert.Null(Host.Find("SystemText/ReloadImage"));
+			Assert.Empty(Engine.Errors);
+		}
+	}
+
+	[Fact]
 	public void LeavingFromPauseGoesThroughTheFadeAndTempSceneToTheMenuOrStore()
 	{
 		using (Game g = Playing(new Game()))
