@@ -7,7 +7,7 @@ public class UISceneMgr : MonoBehaviour {
 	
 	private static readonly string[] sceneNames = { "PlayingUI", "PauseUI", "TutorialUI", "ResultUI", "FailedUI" };
 	
-	// the children each panel had switched off when it was hidden: showing it again leaves them off
+	// the children each panel had switched off the last time SetUIScene found it shown: showing it again leaves them off
 	private Dictionary<string, List<GameObject>> offWhenHidden = new Dictionary<string, List<GameObject>>();
 	
 	public void SetUIScene(string name)
