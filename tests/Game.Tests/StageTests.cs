@@ -178,6 +178,40 @@ public class StageTests
 		}
 	}
 
+	static void Dying(ground_zom_mover m)
+	{
+		Assert.Equal("dead", m.zombie_health_mode);
+		Assert.NotEqual("back", m.zombie_doing_mode);
+		Assert.StartsWith("dead", m.zombie_animation.Cast<AnimationState>().First(s => s.enabled).name);
+	}
+
+	[Fact]
+	public void AKillThatOverflowsTheBashGaugeLeavesTheZombieDyingNotBackingOff()
+	{
+		using (Game g = new Game())   // a Barrett's body shot (120) and head shot (360) past the gauge of 100
+		{
+			g.Start("01 Title").Run("wait 0.5");
+			EasySave.saveString("Barrett XM500", "Slot01_Item");
+			EasySave.saveInt(1, "Barrett XM500_LV");
+			g.Host.Start("Stage1");
+			g.Run("wait 6.5", "tap TutorialUI/GamePlayButton", "wait 1.5");
+			Shoot(g, "Body");
+			g.Run("wait 1.3");
+			Shoot(g, "Head");
+			Assert.Equal(2, Monsters.Length);
+			Assert.All(Monsters, Dying);
+			Assert.Empty(Engine.Errors);
+		}
+		using (Game g = Playing(new Game()))   // a body shot (10), then the grenade (100)
+		{
+			g.Run("wait 1");
+			Shoot(g, "Body");
+			g.Run("key B");
+			Assert.All(Monsters, Dying);
+			Assert.Empty(Engine.Errors);
+		}
+	}
+
 	[Fact]
 	public void ClearingTheLastWaveShowsTheResultSavesItAndNextGoesToTheStore()
 	{

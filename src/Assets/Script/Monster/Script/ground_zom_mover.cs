@@ -745,7 +745,7 @@ public class ground_zom_mover : MonoBehaviour
 				if(zombie_data._BashDamege > zombie_data.bashGuage)
 				{
 					zombie_data._BashDamege = 0;
-					if(IsBackPatten)
+					if(IsBackPatten && zombie_health_mode != "dead")
 					{
 						zombie_doing_mode = "back";
 						set_back_combo();
@@ -823,7 +823,7 @@ public class ground_zom_mover : MonoBehaviour
 				if(zombie_data._BashDamege > zombie_data.bashGuage)
 				{
 					zombie_data._BashDamege = 0;
-					if(IsBackPatten)
+					if(IsBackPatten && zombie_health_mode != "dead")
 					{
 						zombie_doing_mode = "back";
 						set_back_combo();
@@ -1021,7 +1021,7 @@ public class ground_zom_mover : MonoBehaviour
 				if(zombie_data._BashDamege > zombie_data.bashGuage)
 				{
 					zombie_data._BashDamege = 0;
-					if(IsBackPatten)
+					if(IsBackPatten && zombie_health_mode != "dead")
 					{
 						zombie_doing_mode = "back";
 						set_back_combo();
