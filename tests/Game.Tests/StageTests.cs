@@ -131,6 +131,26 @@ public class StageTests
 	}
 
 	[Fact]
+	public void AMonsterBulletReachingThePlayerHurtsOnceWhenTwoPhysicsStepsFallInThatFrame()
+	{
+		using (Game g = Stage(new Game(), 51))
+		{
+			g.Run("wait 7.5");
+			for (int i = 0; i < 300 && GameObject.Find("MonsterBullet(Clone)") == null; i++) g.Host.Frames(1);
+			GameObject bullet = GameObject.Find("MonsterBullet(Clone)");
+			bullet.transform.position = new Vector3(0, 1, 20);   // held off until a frame that runs two fixed steps
+			System.Func<float, int> steps = t => (int)((t + 1e-4f) / Time.fixedDeltaTime);
+			while (steps(Time.time + Time.deltaTime) - steps(Time.time) < 2) g.Host.Frames(1);
+			bullet.transform.position = new Vector3(0, 1, 3.5f);
+			int life = Gsm.PlayerLife;
+			g.Host.Frames(1);
+			Assert.True(bullet == null);
+			Assert.Equal(life - 5, Gsm.PlayerLife);
+			Assert.Empty(Engine.Errors);
+		}
+	}
+
+	[Fact]
 	public void ClickShootsOnlyInPlayHeadshotsAndMissesSpendABullet()
 	{
 		using (Game g = Stage(new Game()))

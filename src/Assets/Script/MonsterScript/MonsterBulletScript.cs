@@ -34,6 +34,7 @@ public class MonsterBulletScript : MonoBehaviour {
 			systemMgr.hurtEffectMgr.PlayHurtEffect("range",my_transform.position);
 			systemMgr.AttactedbyPlayer(damege);
 			Destroy(my_object);
+			enabled = false;
 		}
 		if(time + 10 < Time.timeSinceLevelLoad)
 		{
