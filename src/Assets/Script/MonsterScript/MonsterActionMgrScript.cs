@@ -58,7 +58,8 @@ public class MonsterActionMgrScript : MonoBehaviour {
 					continue;
 				}
 				if(temp[i] == '\n'){
-					LoadedActionData.Add(stepCount, EachActionData);
+					if(EachActionData.Count > 0)
+						LoadedActionData.Add(stepCount, EachActionData);
 					EachActionData = new List<string>();
 					sub = string.Empty;
 					index = 0;
@@ -66,6 +67,8 @@ public class MonsterActionMgrScript : MonoBehaviour {
 				}
 				sub += temp[i];
 			}//end for
+			if(EachActionData.Count > 0)
+				LoadedActionData.Add(stepCount, EachActionData);
 
 			AllActionDatas.Add(ActionDatas[a].name, LoadedActionData);
 			
