@@ -56,10 +56,10 @@ public class MonsterAnimationScript : MonoBehaviour {
 	void Awake () {
 		_MonsterAttackMotion_Max = MonsterAttackMotion_Max;
 
-		_MonsterBodyMotion_Max = Random.Range (0,MonsterBodyMotion_Max);
-		_MonsterHeadMotion_Max = Random.Range (0,MonsterHeadMotion_Max);
-		_MonsterDeadMotion_Max = Random.Range (0,MonsterDeadMotion_Max);
-		_MonsterWalkMotion_Max = Random.Range (0,MonsterWalkMotion_Max);
+		_MonsterBodyMotion_Max = Random.Range (1,MonsterBodyMotion_Max + 1);
+		_MonsterHeadMotion_Max = Random.Range (1,MonsterHeadMotion_Max + 1);
+		_MonsterDeadMotion_Max = Random.Range (1,MonsterDeadMotion_Max + 1);
+		_MonsterWalkMotion_Max = Random.Range (1,MonsterWalkMotion_Max + 1);
 		
 		if(MonsterSkinRange_Max == 0)
 			return;
@@ -153,7 +153,7 @@ public class MonsterAnimationScript : MonoBehaviour {
 			break;
 		case MonsterStatusScript.MonsterState.HIT:
 			animation.wrapMode = WrapMode.Once;
-			switch((int)Random.Range(0, _MonsterAttackMotion_Max)){
+			switch((int)Random.Range(1, _MonsterAttackMotion_Max + 1)){
 				case 1:
 					animation.Play("attack1");
 					break;
@@ -285,5 +285,7 @@ public class MonsterAnimationScript : MonoBehaviour {
 		animation["hurt_blend2"].speed = value;
 		animation["hurt_blend3"].speed = value;
 		animation["hurt_head_blend1"].speed = value;
+		animation["hurt_head_blend2"].speed = value;
+		animation["hurt_head_blend3"].speed = value;
 	}
 }

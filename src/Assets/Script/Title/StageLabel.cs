@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class StageLabelMg : MonoBehaviour {
+public class StageLabel : MonoBehaviour {
 public int nStagIndex;
 public bool bStageClear;
 public UISprite NumLabel01;

@@ -454,7 +454,7 @@ public class RespawnPointScript : MonoBehaviour
 				if (IsShadow)
 				{
 					ShadowFlyZombie.name = name;
-					systemMgr.beforeSpawnPointNumberQueue.Enqueue(spawnPointNumber + 6);
+					systemMgr.beforeSpawnPointNumberQueue.Enqueue(spawnPointNumber);
 					Instantiate(ShadowFlyZombie, position,
 						FlyZombie.transform.rotation);
 				}

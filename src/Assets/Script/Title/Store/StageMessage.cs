@@ -191,7 +191,7 @@ public class StageMessage : MonoBehaviour {
 			Update_MessageShow (true);
 		}
 		
-		if(Input.GetKey(KeyCode.Escape)){	//종료 메세지
+		if(Input.GetKeyDown(KeyCode.Escape)){	//종료 메세지
 			Update_MessageType (1);
 			Update_MessageShow (true);
 		}
