@@ -109,6 +109,64 @@ public class StageTests
 	}
 
 	[Fact]
+	public void AnHpPerkRaisesTheMaximumLifeWithTheLifeSoAHitShowsBelowAFullBar()
+	{
+		using (Game g = new Game())
+		{
+			g.Start("01 Title").Run("wait 0.5");
+			EasySave.saveString("perk", "PerkSlot01_Item");
+			EasySave.saveString("hp", "PerkSlot01_m_Option");
+			EasySave.saveInt(20, "PerkSlot01_m_value");
+			g.Host.Start("Stage1");
+			g.Run("wait 6.5", "tap TutorialUI/GamePlayButton", "wait 1.5");
+			for (int i = 0; i < 30 && Gsm.PlayerLife == 120; i++) g.Run("wait 0.5");
+			Assert.Equal(115, Gsm.PlayerLife);
+			Assert.Equal(115f / 120, Host.Find("LifeBar").GetComponent<UISlider>().sliderValue, 3);
+			Assert.Empty(Engine.Errors);
+		}
+	}
+
+	[Fact]
+	public void AShadowMonsterDyingBetweenWavesDoesNotEndTheNextWave()
+	{
+		using (Game g = Playing(new Game()))
+		{
+			GameObject shadow = Engine.BuildAsset(Resources.Prefabs["Prefabs/TestMonster/ShieldZombie"]);   // the host wires no shadow prefab: a copy stands in
+			shadow.GetComponent<ground_zom_mover>().IsShadow = true;
+			Gsm.respawnPointScript.ShadowPeopleZombie = shadow;
+			Monsters[0].SpawnShadowMonster("PeopleZombieNormal1_H_1");   // a monster's skill("spawn") event
+			g.Run("wait 0.1");
+			ground_zom_mover s = Monsters.Single(m => m.IsShadow);
+			Shoot(g, "Head");
+			g.Run("wait 1");
+			Shoot(g, "Head");   // the wave's last counted kill: the next wave 4 s later
+			g.Run("wait 3");
+			Gsm.MonsterDead(s);   // the shadow's dead_start event, just before the second wave starts
+			g.Run("wait 1.5");
+			Assert.Equal(2, GameSystemMgrScript.WaveLevel);
+			g.Run("wait 4");
+			Assert.Equal(2, GameSystemMgrScript.WaveLevel);
+			Assert.Equal("Play", Gsm.GameState);
+			Assert.Empty(Engine.Errors);
+		}
+	}
+
+	[Fact]
+	public void TheOldBossAIsSpeedBurstKeepsItsDashSpeed()
+	{
+		using (Game g = new Game())
+		{
+			MonsterStatusScript boss = new GameObject("Boss").AddComponent<MonsterStatusScript>();   // the old monster script, outside any scene
+			boss.m_MonsterAIType = MonsterStatusScript.MonsterAIType.BOSS;
+			boss.m_MonsterState = MonsterStatusScript.MonsterState.IDLE;
+			boss.actionDeley = -1;   // its action timer fires at each call
+			bool dash = false;
+			for (int i = 0; i < 20; i++) { boss.MonsterAction(); dash |= boss.m_Speed == 10; }
+			Assert.True(dash);
+		}
+	}
+
+	[Fact]
 	public void ARangedMonsterShootsAndABomberExplodesOnItsNeighbours()
 	{
 		using (Game g = Stage(new Game(), 51))

@@ -434,8 +434,8 @@ public class GameSystemMgrScript : MonoBehaviour {
 				{
 					Score_hp = 100;
 				}
-				int Score_headshot_per = (int)(((float)Score_headshot / (float)Score_shot_total) * 100);
-				int Score_accuracy = (int)(((float)Score_shot_count / (float)Score_shot_total) * 100);
+				int Score_headshot_per = Score_shot_total == 0 ? 0 : (int)(((float)Score_headshot / (float)Score_shot_total) * 100);
+				int Score_accuracy = Score_shot_total == 0 ? 0 : (int)(((float)Score_shot_count / (float)Score_shot_total) * 100);
 				int resultPoint = Score_hp + Score_combo + Score_headshot_per + Score_accuracy;
 				int medal = 1;
 				
@@ -1053,7 +1053,7 @@ public class GameSystemMgrScript : MonoBehaviour {
 		this.totalSpawnCount -= 1;
 		
 		int DeadMonsterCount = BeforeWaveByMonsterCount - WaveByMonsterDeadCount;
-		if(DeadMonsterCount < 1)
+		if(DeadMonsterCount < 1 && !monsterStatus.IsShadow)
 		{
 			if(WaveLevel == this.MaxWaveCount)
 				StartCoroutine(WaitForClear());
@@ -1062,7 +1062,8 @@ public class GameSystemMgrScript : MonoBehaviour {
 		}
 		
 		Combo();
-		currentMonsterSpawnCount--;
+		if(!monsterStatus.IsShadow)
+			currentMonsterSpawnCount--;
 	}
 	
 	IEnumerator WaitForClear()
@@ -1687,6 +1688,7 @@ public class GameSystemMgrScript : MonoBehaviour {
 		case "hp":
 			perk_hp = EasySave.loadInt("PerkSlot0" + _slotIndex + "_m_value");
 			PlayerLife += perk_hp;
+			MaxPlayerLife += perk_hp;
 			break;
 		case "money":
 			perk_money = EasySave.loadInt("PerkSlot0" + _slotIndex + "_m_value");

@@ -179,7 +179,7 @@ public class MonsterStatusScript : MonoBehaviour {
 				else
 				{
 					targetPostion.x = MoveTargetPostion.x;
-					targetPostion.y = 0;	
+					targetPostion.y = transform.position.y;	
 					targetPostion.z = MoveTargetPostion.z;
 				}
 			}
@@ -515,8 +515,9 @@ public class MonsterStatusScript : MonoBehaviour {
 						if(Random.Range(1,3) == 1) {
 							m_Speed = 10f;
 							_BossBashGuage = 0;
+						} else {
+							m_Speed = 4f;
 						}
-						m_Speed = 4f;
 					}
 				}
 				
