@@ -80,6 +80,29 @@ public class BootTests
 	}
 
 	[Fact]
+	public void AResetByClickOrDebugFlagOnALaterStartWipesTheStagesRanksToo()
+	{
+		using (Game g = new Game().Start("01 Title"))
+		{
+			g.Run("wait 0.5");
+			foreach (bool click in new[] { true, false })
+			{
+				EasySave.saveInt(4, "RANK_007");
+				EasySave.saveInt(3, "RANK_120");
+				g.Start("01 Title").Run("wait 0.5");   // the save is there: the version step alone runs
+				Init init = Host.Find("Init").GetComponent<Init>();
+				init.MaxStage = 0;   // a scene leaving the field unset
+				if (click) g.Run("tap Init");   // wiped and written anew
+				else { init.tt = true; g.Run("wait 0.1"); }   // wiped
+				Assert.Equal(0, EasySave.loadInt("RANK_007"));
+				Assert.Equal(click, EasySave.fileExists("RANK_120"));
+				Assert.Equal(click, EasySave.fileExists("Gold"));
+			}
+			Assert.Empty(Engine.Errors);
+		}
+	}
+
+	[Fact]
 	public void ScreenFollowsTheDeviceLandscapeSide()
 	{
 		using (Game g = new Game().Start())

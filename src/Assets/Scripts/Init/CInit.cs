@@ -147,6 +147,7 @@ public class Init : MonoBehaviour
 			EasySave.saveInt(0,XMLLoad.Instance().PerkName[i] + "_LV");
 		}
 		EasySave.saveInt(150,"MaxStage");
+		MaxStage = 150;
 
 		//사용슬롯 초기화 - 사용슬롯 설정값 초기화
 		Init_UseSlot();
@@ -304,6 +305,7 @@ public class Init : MonoBehaviour
 		
 		delete_UseSlot();
 		
+		MaxStage = EasySave.loadInt("MaxStage");
 		EasySave.deleteFile("MaxStage");
 		EasySave.deleteFile("SensValue");
 		EasySave.deleteFile("MusicVol");
