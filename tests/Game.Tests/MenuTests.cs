@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -192,7 +193,7 @@ public class MenuTests
 			Assert.Equal(151, EasySave.loadInt("StoryStage"));
 			Assert.Equal(99997420, EasySave.loadInt("Gold"));
 			Assert.Equal(94510, EasySave.loadInt("Cash"));
-			Assert.Equal(357, EasySave.loadInt("Medal"));
+			Assert.Equal(Enumerable.Range(1, 150).Sum(i => EasySave.loadInt("RANK_" + i.ToString("000"))), EasySave.loadInt("Medal"));   // the ranks' sum
 			Assert.InRange(EasySave.loadInt("RANK_150"), 1, 5);
 
 			g.Run("tap Init");

@@ -37,7 +37,7 @@ public class AllClearMg : MonoBehaviour {
 				temp += num;
 			}
 		}
-		EasySave.saveInt(357, "Medal");
+		EasySave.saveInt(temp, "Medal");
 	}
 
 	// Update is called once per frame

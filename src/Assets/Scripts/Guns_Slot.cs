@@ -314,17 +314,17 @@ public class Guns_Slot : MonoBehaviour
 	
 	public void Update_SlotBg(int _Select)
 	{
-		if(this.Slot_ItemBGBase == null)
+		if(this.SlotBgBase == null)
 			this.Init();
 		
 		switch(_Select)
 		{
 		case 0 : 
-			Slot_ItemBGBase.spriteName = "middle_slot_down_middle_off";
+			SlotBgBase.spriteName = "middle_slot_down_middle_off";
 			break;
 			
 		case 1 : 
-			Slot_ItemBGBase.spriteName = "middle_slot_down_middle_on";
+			SlotBgBase.spriteName = "middle_slot_down_middle_on";
 			break;
 		}
 	}

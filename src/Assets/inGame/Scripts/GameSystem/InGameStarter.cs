@@ -19,7 +19,7 @@ public class InGameStarter : MonoBehaviour
 		LoadingBase = transform.Find ("Loading").GetComponent ("LoadingMg") as LoadingMg;
 		LoadingCheck = true;
 		fadeMg = transform.Find ("FadeMG").GetComponent ("FadeInOut") as FadeInOut;
-		nowMissionNumber = Random.Range(1,150);
+		nowMissionNumber = Random.Range(1,151);
 	}
 	
 	void Update()
