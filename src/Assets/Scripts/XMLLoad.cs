@@ -134,7 +134,7 @@ public class XMLLoad : MonoBehaviour {
 					data.m_Option = CItems.Option.critical;
 					break;
 				case "money":
-					data.m_Option = CItems.Option.hp;
+					data.m_Option = CItems.Option.money;
 					break;
 			}
 
@@ -211,7 +211,7 @@ public class XMLLoad : MonoBehaviour {
 					goldcount++;
 					break;
 				case "FUND":
-					data.m_Catagory = CPremium.Catagory.gold;
+					data.m_Catagory = CPremium.Catagory.fund;
 					fundsize[fundcount] = str;
 					fundcount++;
 					break;

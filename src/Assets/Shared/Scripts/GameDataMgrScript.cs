@@ -84,7 +84,7 @@ public class GameDataMgrScript : MonoBehaviour
                 string _score = null;
                 string _comment = null;
 
-                string[] words = _str.Split(new Char[] { ',' });
+                string[] words = _str.Split(new Char[] { ',' }, 2);
 
                 _score = words[0];
                 _comment = words[1];
