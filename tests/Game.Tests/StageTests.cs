@@ -1,4 +1,5 @@
 // Stage play through "Stage1", the map scenes and the monster prefabs: boot, waves, monsters, shooting, clear, next.
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -30,6 +31,105 @@ public class StageTests
 	{
 		Vector3 p = Camera.main.WorldToScreenPoint(GameObject.Find(part).transform.position);
 		g.Run("click " + p.x + " " + p.y);
+	}
+
+	/// Runs the test on a copy of the game's data files that the edit changes (in the test's folder), on a device
+	/// of that culture; the data files and the culture go back after.
+	public static void WithData(Game g, string culture, System.Action<string> edit, System.Action test)
+	{
+		string res = Path.Combine(g.DataDir, "Resources"), was = Engine.ResourcesPath;
+		CultureInfo wasCulture = CultureInfo.CurrentCulture;
+		foreach (string f in Directory.GetFiles(was, "*", SearchOption.AllDirectories))
+		{
+			string to = Path.Combine(res, Path.GetRelativePath(was, f));
+			Directory.CreateDirectory(Path.GetDirectoryName(to));
+			File.Copy(f, to);
+		}
+		edit(Path.Combine(res, "xmldata"));
+		Engine.ResourcesPath = res;
+		CultureInfo.CurrentCulture = new CultureInfo(culture);
+		try { test(); }
+		finally { Engine.ResourcesPath = was; CultureInfo.CurrentCulture = wasCulture; }
+	}
+
+	[Fact]
+	public void DataFilesWithBlankLinesAndAClosingNewlineLoad()
+	{
+		using (Game g = new Game())
+			WithData(g, "", d =>
+			{
+				foreach (string f in new[] { "guns.txt", "items.txt", "premiums.txt" })
+				{
+					string[] lines = File.ReadAllLines(Path.Combine(d, f));
+					File.WriteAllText(Path.Combine(d, f), string.Join("\r\n", lines.Take(3)) + "\r\n\r\n" + string.Join("\r\n", lines.Skip(3)) + "\r\n");
+				}
+			}, () =>
+			{
+				Stage(g).Run("wait 1.2");
+				Assert.Equal("DOC-26", g.Text("GunName"));
+				Assert.Equal("12/60", g.Text("BulletCount"));
+				Assert.Equal(0.25f, Gsm.MyGuns[0, 0].m_GunShotDeley);
+				Assert.Equal(new[] { "Railgun" }, XMLLoadInGame.Instance().SniperiFileName.TakeLast(1));
+				Assert.Empty(Engine.Errors);
+			});
+	}
+
+	[Fact]
+	public void GunsAndMonstersReadTheirDecimalsOnACommaDevice()
+	{
+		using (Game g = new Game())
+			WithData(g, "de-DE", d =>
+			{
+				string f = Path.Combine(d, "monsterdata.xml");
+				File.WriteAllText(f, File.ReadAllText(f).Replace("<NAME>PeopleZombieNormal1</NAME><GRAVITATIONTYPE>NORMAL</GRAVITATIONTYPE><LIFE>20</LIFE><BASHGAUGE>100</BASHGAUGE><SPEED>1</SPEED>",
+					"<NAME>PeopleZombieNormal1</NAME><GRAVITATIONTYPE>NORMAL</GRAVITATIONTYPE><LIFE>20</LIFE><BASHGAUGE>100</BASHGAUGE><SPEED>1.5</SPEED>"));
+			}, () =>
+			{
+				Playing(g);
+				Assert.Equal(1.5f, Gsm.monsterDataMgr.monsterDataMap["PeopleZombieNormal1"].speed);
+				Shoot(g, "Body");
+				Assert.Equal("11/60", g.Text("BulletCount"));
+				g.Run("wait 0.3", "click 20 300");
+				Assert.Equal("10/60", g.Text("BulletCount"));
+				Assert.Equal(1.2f, Gsm.MyGuns[0, 0].m_ReloadDeley);
+				Assert.Empty(Engine.Errors);
+			});
+	}
+
+	[Fact]
+	public void MonsterDataSkipsCommentsAndReportsABadEntry()
+	{
+		using (Game g = new Game())
+			WithData(g, "", d =>
+			{
+				string f = Path.Combine(d, "monsterdata.xml");
+				File.WriteAllText(f, File.ReadAllText(f).Replace("<MONSTERS>", "<MONSTERS>\n<!-- people -->\n<!-- walkers -->")
+					.Replace("</MONSTERS>", "<M><NAME>LastZombie1</NAME><LIFE>2O</LIFE></M>\n</MONSTERS>"));
+			}, () =>
+			{
+				Playing(g);
+				Assert.Equal(new[] { "PeopleZombieNormal1_W_3(Clone)", "PeopleZombieNormal1_H_1(Clone)" }, Monsters.Select(m => m.name));
+				Assert.Equal(20, Monsters[0].zombie_data.life);
+				Assert.Contains(g.Log, l => l.StartsWith("[error] System.FormatException"));
+				Assert.Empty(Engine.Errors);
+			});
+	}
+
+	[Fact]
+	public void AGunDataFileLoadsIntoTheGunTable()
+	{
+		using (Game g = new Game())
+			WithData(g, "", d => File.WriteAllText(Path.Combine(d, "railgun2.xml"),
+				"<GUN>\n<NAME>Railgun</NAME>\n<CURRENCY>cash</CURRENCY>\n<PRICE>300</PRICE>\n<PERKLEVEL>2</PERKLEVEL>\n<GUNTYPE>SNIPERRIFLE</GUNTYPE>\n"
+				+ "<MAXBULLETCOUNT>12</MAXBULLETCOUNT>\n<DAMEGE>150</DAMEGE>\n<RELOADDELEY>2.5</RELOADDELEY>\n</GUN>\n"), () =>
+			{
+				Stage(g).Run("wait 1.2");
+				XMLLoadInGame.Instance().LoadGunData("railgun2");
+				CGun gun = XMLLoadInGame.Instance().GunsDatas["Railgun_2"];
+				Assert.Equal(new object[] { CGun.Currency.cash, 300, CGun.GunType.SNIPERRIFLE, 12, 150, 2.5f },
+					new object[] { gun.m_Currency, gun.m_Price, gun.m_GunType, gun.m_MaxBulletCount, gun.m_Damege, gun.m_ReloadDeley });
+				Assert.Equal(130, XMLLoadInGame.Instance().GunsDatas["Railgun_1"].m_Damege);
+			});
 	}
 
 	[Fact]

@@ -4,6 +4,7 @@ using UnityEngine;
 
 using System.IO;
 using System.Xml;
+using System.Globalization;
 
 public class XMLLoad : MonoBehaviour {
 	
@@ -61,7 +62,7 @@ public class XMLLoad : MonoBehaviour {
 
 		TextAsset txtFile = (Resources.Load( _path, typeof(TextAsset) ) as TextAsset);
 		string txtData = txtFile.text;
-		string[] lines = txtData.Split("\n"[0]);
+		string[] lines = txtData.Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
 		string workstring = string.Empty;
 
 		string str = string.Empty;
@@ -176,7 +177,7 @@ public class XMLLoad : MonoBehaviour {
 
 		TextAsset txtFile = (Resources.Load( _path, typeof(TextAsset) ) as TextAsset);
 		string txtData = txtFile.text;
-		string[] lines = txtData.Split("\n"[0]);
+		string[] lines = txtData.Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
 		string workstring = string.Empty;
 		
 		string str = string.Empty;
@@ -225,7 +226,7 @@ public class XMLLoad : MonoBehaviour {
 					break;
 			}
 			
-			data.m_Price = Convert.ToSingle( work[4] );
+			data.m_Price = Convert.ToSingle( work[4], CultureInfo.InvariantCulture );
 			data.m_Diameter = Convert.ToInt32( work[5] );
 			
 			PremiumDatas.Add (str, data);
@@ -256,7 +257,7 @@ public class XMLLoad : MonoBehaviour {
 
 		TextAsset txtFile = (Resources.Load( _path, typeof(TextAsset) ) as TextAsset);
 		string txtData = txtFile.text;
-		string[] lines = txtData.Split("\n"[0]);
+		string[] lines = txtData.Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
 		string workstring = string.Empty;
 
 		string str = string.Empty;
@@ -350,8 +351,8 @@ public class XMLLoad : MonoBehaviour {
 			m_gun.m_MaxBulletCount = Convert.ToInt32(work[6]);
             m_gun.m_HaveBulletCount = Convert.ToInt32(work[7]);
 			m_gun.m_Damege = Convert.ToInt32(work[8]);
-            m_gun.m_ReloadDeley = (float)Convert.ToDouble(work[9]);
-            m_gun.m_GunShotDeley = (float)Convert.ToDouble(work[10]);
+            m_gun.m_ReloadDeley = (float)Convert.ToDouble(work[9], CultureInfo.InvariantCulture);
+            m_gun.m_GunShotDeley = (float)Convert.ToDouble(work[10], CultureInfo.InvariantCulture);
 
 			GunsData[count] = m_gun;
 			str = str + "_" + m_gun.m_PerkLevel;
@@ -494,20 +495,21 @@ public class XMLLoad : MonoBehaviour {
                     break;
                 case "RELOADDELEY" :
 				    reader.Read();
-				    gun.m_ReloadDeley = (float)Convert.ToDouble(reader.Value);
+				    gun.m_ReloadDeley = (float)Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
                     reader.ReadString();
                     break;
                 case "GUNSHOTDELEY" :
 				    reader.Read();
-				    gun.m_GunShotDeley =  (float)Convert.ToDouble(reader.Value) ;
+				    gun.m_GunShotDeley =  (float)Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture) ;
                     reader.ReadString();
                     break;
                 case "GUNREBOUND" :
 				    reader.Read();
-				    gun.m_GunRebound = (float)Convert.ToDouble(reader.Value);
+				    gun.m_GunRebound = (float)Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
                     reader.ReadString();
                     break;
             }
         }
+        GunsDatas[ gun.m_GunName + "_" + gun.m_PerkLevel ] = gun;
     }
 }

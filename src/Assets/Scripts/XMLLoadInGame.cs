@@ -4,6 +4,7 @@ using UnityEngine;
 
 using System.IO;
 using System.Xml;
+using System.Globalization;
 
 public class XMLLoadInGame : MonoBehaviour {
 
@@ -63,7 +64,7 @@ public class XMLLoadInGame : MonoBehaviour {
 
 		TextAsset txtFile = (Resources.Load( _path, typeof(TextAsset) ) as TextAsset);
 		string txtData = txtFile.text;
-		string[] lines = txtData.Split("\n"[0]);
+		string[] lines = txtData.Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
 		string workstring = string.Empty;
 
 		string str = string.Empty;
@@ -158,8 +159,8 @@ public class XMLLoadInGame : MonoBehaviour {
 			m_gun.m_BulletCount = m_gun.m_MaxBulletCount;
 			m_gun.m_HaveBulletCount = Convert.ToInt32(work[7]);
 			m_gun.m_Damege = Convert.ToInt32(work[8]);
-			m_gun.m_ReloadDeley = (float)Convert.ToDouble(work[9]);
-			m_gun.m_GunShotDeley = (float)Convert.ToDouble(work[10]);
+			m_gun.m_ReloadDeley = (float)Convert.ToDouble(work[9], CultureInfo.InvariantCulture);
+			m_gun.m_GunShotDeley = (float)Convert.ToDouble(work[10], CultureInfo.InvariantCulture);
 			
 			GunsData[count] = m_gun;
 			str = str + "_" + m_gun.m_PerkLevel;
@@ -301,20 +302,21 @@ public class XMLLoadInGame : MonoBehaviour {
 				break;
 			case "RELOADDELEY" :
 				reader.Read();
-				gun.m_ReloadDeley = (float)Convert.ToDouble(reader.Value);
+				gun.m_ReloadDeley = (float)Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 				reader.ReadString();
 				break;
 			case "GUNSHOTDELEY" :
 				reader.Read();
-				gun.m_GunShotDeley =  (float)Convert.ToDouble(reader.Value) ;
+				gun.m_GunShotDeley =  (float)Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture) ;
 				reader.ReadString();
 				break;
 			case "GUNREBOUND" :
 				reader.Read();
-				gun.m_GunRebound = (float)Convert.ToDouble(reader.Value);
+				gun.m_GunRebound = (float)Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 				reader.ReadString();
 				break;
 			}
 		}
+		GunsDatas[ gun.m_GunName + "_" + gun.m_PerkLevel ] = gun;
 	}
 }

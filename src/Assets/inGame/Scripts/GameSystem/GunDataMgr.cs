@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Xml;
+using System.Globalization;
 using System.Collections.Generic;
 using System;
 
@@ -133,21 +134,21 @@ public class GunDataMgr : MonoBehaviour
 				if(item != null)
 				{
 					column = item.InnerText;
-					gun.m_ReloadDeley = (float)Convert.ToDouble(column.Trim());
+					gun.m_ReloadDeley = (float)Convert.ToDouble(column.Trim(), CultureInfo.InvariantCulture);
 				}
 			
 				item = gunData.SelectSingleNode("GUNSHOTDELEY");
 				if(item != null)
 				{
 					column = item.InnerText;
-					gun.m_GunShotDeley = (float)Convert.ToDouble(column.Trim());
+					gun.m_GunShotDeley = (float)Convert.ToDouble(column.Trim(), CultureInfo.InvariantCulture);
 				}
 			
 				item = gunData.SelectSingleNode("GUNREBOUND");
 				if(item != null)
 				{
 					column = item.InnerText;
-					gun.m_GunRebound = (float)Convert.ToDouble(column.Trim());
+					gun.m_GunRebound = (float)Convert.ToDouble(column.Trim(), CultureInfo.InvariantCulture);
 				}
 				
 				gunDatas.Add (buffer, gun);
@@ -155,7 +156,7 @@ public class GunDataMgr : MonoBehaviour
 		}
 		catch(Exception ex)
 		{
-			
+			Debug.LogError(ex);
 		}
 	}
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
+using System.Globalization;
 using UnityEngine;
 
 public class MonsterDataMgr : MonoBehaviour
@@ -66,7 +67,7 @@ public class MonsterDataMgr : MonoBehaviour
 			xmlDoc.LoadXml(texAsset.text);
 			
 			XmlNode xmlroot = xmlDoc.SelectSingleNode("MONSTERS");
-			XmlNodeList cities = xmlroot.ChildNodes;
+			XmlNodeList cities = xmlroot.SelectNodes("*");
 			foreach (XmlNode city in cities)
 			{
 				MonsterData monsterData = new MonsterData();
@@ -111,7 +112,7 @@ public class MonsterDataMgr : MonoBehaviour
 				if(item != null)
 				{
 					column = item.InnerText;
-					monsterData.speed = (float)Convert.ToDouble(column.Trim());
+					monsterData.speed = (float)Convert.ToDouble(column.Trim(), CultureInfo.InvariantCulture);
 				}						
 				item = city.SelectSingleNode("DAMEGE");
 				if(item != null)
@@ -143,7 +144,7 @@ public class MonsterDataMgr : MonoBehaviour
 		}
 		catch(Exception ex)
 		{
-			
+			Debug.LogError(ex);
 		}
 	}
 }
