@@ -81,8 +81,7 @@ public class StageTests
 			WithData(g, "de-DE", d =>
 			{
 				string f = Path.Combine(d, "monsterdata.xml");
-				File.WriteAllText(f, File.ReadAllText(f).Replace("<NAME>PeopleZombieNormal1</NAME><GRAVITATIONTYPE>NORMAL</GRAVITATIONTYPE><LIFE>20</LIFE><BASHGAUGE>100</BASHGAUGE><SPEED>1</SPEED>",
-					"<NAME>PeopleZombieNormal1</NAME><GRAVITATIONTYPE>NORMAL</GRAVITATIONTYPE><LIFE>20</LIFE><BASHGAUGE>100</BASHGAUGE><SPEED>1.5</SPEED>"));
+				File.WriteAllText(f, File.ReadAllText(f).Replace("<SPEED>1</SPEED>", "<SPEED>1.5</SPEED>"));
 			}, () =>
 			{
 				Playing(g);
