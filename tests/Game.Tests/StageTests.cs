@@ -210,27 +210,16 @@ public class StageTests
 	[Fact]
 	public void AMonsterActionFileEndingInABlankLineStillLoadsAndTheMonstersWalk()
 	{
-		string res = Engine.ResourcesPath, copy = Path.Combine(Path.GetTempPath(), "game-res-" + System.Guid.NewGuid().ToString("N"));
-		foreach (string f in Directory.GetFiles(res, "*", SearchOption.AllDirectories))
-		{
-			string to = Path.Combine(copy, Path.GetRelativePath(res, f));
-			Directory.CreateDirectory(Path.GetDirectoryName(to));
-			File.Copy(f, to);
-		}
-		File.AppendAllText(Path.Combine(copy, "monsterData", "monsterActionData", "walk_style1.txt"), "\n");
-		Engine.ResourcesPath = copy;
-		try
-		{
-			using (Game g = Playing(new Game()))
+		using (Game g = new Game())
+			WithData(g, "", d => File.AppendAllText(Path.Combine(d, "..", "monsterData", "monsterActionData", "walk_style1.txt"), "\n"), () =>
 			{
+				Playing(g);
 				ground_zom_mover m = Monsters[0];
 				float z = m.transform.position.z;
 				g.Run("wait 1");
 				Assert.True(m.transform.position.z < z);
 				Assert.Empty(Engine.Errors);
-			}
-		}
-		finally { Engine.ResourcesPath = res; Directory.Delete(copy, true); }
+			});
 	}
 
 	[Fact]
