@@ -74,6 +74,7 @@ public class Host
 			}
 		}
 		catch (HostError e) { Engine.Log("[host] " + e.Message); }
+		catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is OverflowException || e is ArgumentException) { Engine.Log("[host] bad command line \"" + line.Trim() + "\": " + e.Message); }	// a missing or bad number, an unknown key or orientation
 	}
 
 	class HostError : Exception { public HostError(string m) : base(m) { } }
@@ -182,7 +183,7 @@ public class Host
 		Frames(2);
 	}
 
-	/// The scene, the active labels' texts, sprites' names and sliders' values by path, and the shootable colliders on screen.
+	/// The scene, the active labels' texts, sprites' names and sliders' and scroll bars' values by path, and the shootable colliders on screen.
 	public void Show()
 	{
 		Engine.Log("[show] scene " + Application.loadedLevelName + ", time " + Time.time.ToString("0.0") + " s");
@@ -197,6 +198,8 @@ public class Host
 			if (s != null && s.spriteName != "") Engine.Log("  " + PathOf(go) + ": [" + s.spriteName + "]");
 			UISlider bar = go.GetComponent<UISlider>();
 			if (bar != null) Engine.Log("  " + PathOf(go) + ": " + bar.sliderValue.ToString("0.00"));
+			UIScrollBar scroll = go.GetComponent<UIScrollBar>();
+			if (scroll != null) Engine.Log("  " + PathOf(go) + ": " + scroll.scrollValue.ToString("0.00"));
 		}
 		Camera cam = Camera.main;
 		int layer = LayerMask.NameToLayer("3d");

@@ -92,4 +92,16 @@ public class BootTests
 			Assert.Equal(ScreenOrientation.LandscapeLeft, Screen.orientation);
 		}
 	}
+
+	[Fact]
+	public void ACommandLineTheHostCantReadIsReportedAndTheNextLineRuns()
+	{
+		using (Game g = new Game().Start("01 Title"))
+		{
+			g.Run("click", "hold 20 20", "wait soon", "key Nope", "orient Sideways", "wait 1.5", "tap TouchBase");
+			Assert.Contains("[host] bad command line \"click\": Index was outside the bounds of the array.", g.Log);
+			Assert.Equal(5, g.Log.FindAll(l => l.StartsWith("[host] bad command line ")).Count);
+			g.WaitFor("TempScene", 3);
+		}
+	}
 }
