@@ -110,7 +110,10 @@ public class CGun
             if (m_BulletCount + m_HaveBulletCount <= m_MaxBulletCount)
             {
                 m_BulletCount += m_HaveBulletCount;
-                m_HaveBulletCount = 0;
+                if (m_Infinity == false)
+                {
+                    m_HaveBulletCount = 0;
+                }
             }
             else
             {

@@ -142,7 +142,7 @@ public class PlayerInterfaceScript : MonoBehaviour {
                                 {
                                     tmpVector3.x = 0.95f;
                                 }
-                                if ((StartGunPosition.y + NowPosition.y) / Screen.height > -0.1f && (StartGunPosition.y + NowPosition.y) / Screen.height < 1f)
+                                if ((StartGunPosition.y + NowPosition.y) / Screen.height > 0.1f && (StartGunPosition.y + NowPosition.y) / Screen.height < 1f)
                                 {
                                     tmpVector3.y = (float)(StartGunPosition.y + NowPosition.y) / Screen.height;
                                 }

@@ -54,6 +54,19 @@ public class MenuTests
 	}
 
 	[Fact]
+	public void AClickOnThePlaySpriteItselfAlsoGoesToStage1()
+	{
+		using (Game g = Menu())
+		{
+			Host.Find("01 Button").SendMessage("OnClick");   // the host's sprite has no collider: NGUI's click sent as it sends it
+			Assert.True(Host.Find("FadeMG").GetComponent<FadeInOut>().bRunning);
+			g.WaitFor("TempScene", 2);
+			Assert.Equal("Stage1", PlayerPrefs.GetString("Scene"));
+			Assert.Empty(Engine.Errors);
+		}
+	}
+
+	[Fact]
 	public void OptionsOpenAndSlidersSaveVolumesAndShowTheMuteIcon()
 	{
 		using (Game g = Menu())

@@ -37,6 +37,26 @@ public class StageControlTests
 	}
 
 	[Fact]
+	public void TheEndlessBulletPerksReloadNeverSpendsTheReserve()
+	{
+		using (Game g = new Game())
+		{
+			g.Start("01 Title").Run("wait 0.5");
+			EasySave.saveString("perk", "PerkSlot01_Item");
+			EasySave.saveString("bullet", "PerkSlot01_m_Option");
+			EasySave.saveInt(1, "PerkSlot01_m_value");
+			g.Host.Start("Stage1");
+			g.Run("wait 6.5", "tap TutorialUI/GamePlayButton", "wait 1.5", "click 20 300", "key R", "wait 1.3");
+			Assert.Equal("12/60", g.Text("BulletCount"));
+			Gsm.MyGuns[0, 0].m_HaveBulletCount = 5;   // a reserve below a clip, as no gun's data gives one
+			Gsm.MyGuns[0, 0].m_BulletCount = 1;
+			g.Run("click 20 300", "key R", "wait 1.3");
+			Assert.Equal("5/5", g.Text("BulletCount"));
+			Assert.Empty(Engine.Errors);
+		}
+	}
+
+	[Fact]
 	public void ChangeWeaponTogglesToTheSecondSlotOnlyWhenTheGunsAreReady()
 	{
 		using (Game g = new Game())
@@ -196,6 +216,20 @@ public class StageControlTests
 			Assert.Equal("9/60", g.Text("BulletCount"));
 			g.Run("tap ReloadButton", "wait 1.3");
 			Assert.Equal("12/57", g.Text("BulletCount"));
+			Assert.Empty(Engine.Errors);
+		}
+	}
+
+	[Fact]
+	public void OnAPhoneASwipeDownStopsTheCrosshairAtTheLowerEdge()
+	{
+		using (Game g = Playing(new Game(platform: RuntimePlatform.Android)))
+		{
+			Assert.Equal(160, Crosshair(g).y);
+			g.Run("swipe 100 200 0 -60 0.5");   // 150 pixels down from the centre: below the lower edge, a tenth of the height
+			Assert.Equal(32, Crosshair(g).y);
+			g.Run("swipe 100 200 0 -200 0.5");   // far below the screen: held there too
+			Assert.Equal(32, Crosshair(g).y);
 			Assert.Empty(Engine.Errors);
 		}
 	}

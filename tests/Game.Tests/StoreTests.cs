@@ -84,6 +84,21 @@ public class StoreTests
 	}
 
 	[Fact]
+	public void TheBoardsFireNumberShowsADownLevelAgainAfterABlank()
+	{
+		using (Game g = Enter())
+		{
+			g.Run("wait 1.5");
+			Guns_FireNumber fire = Host.Find("Next_Lv/01 Fire").GetComponent<Guns_FireNumber>();
+			fire.Update_MyState(0, 0);   // nothing in the store asks for the down level: the states called directly
+			Assert.Equal(10000, Y("Next_Lv/01 Fire"));
+			fire.Update_MyState(3, 9);
+			Assert.Equal(11.25f, Y("Next_Lv/01 Fire"), 2);
+			Assert.Equal("9", g.Text("Next_Lv/01 Fire"));
+		}
+	}
+
+	[Fact]
 	public void BuyingAGunTakesGoldRaisesTheLevelAndEquipsIntoASlot()
 	{
 		using (Game g = Enter(gold: 20000))

@@ -75,6 +75,7 @@ public class Guns_FireNumber : MonoBehaviour {
             this.Init();
         }
         string _newstr = _Num.ToString();
+        transform.localPosition = new Vector3(transform.localPosition.x, 11.25f, transform.localPosition.z);
         string _trueStr = string.Empty;
         for (int i = 0; i < _newstr.Length; i++)
         {

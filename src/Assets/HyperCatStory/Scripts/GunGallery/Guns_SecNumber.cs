@@ -96,7 +96,7 @@ public class Guns_SecNumber : MonoBehaviour {
         string _newstr = _Num.ToString();
         myTransform.localPosition = new Vector3(transform.localPosition.x, 0f, transform.localPosition.z);
         string _trueStr = string.Empty;
-        transform.localPosition = new Vector3(transform.localPosition.x, 11.25f, transform.localPosition.z);
+        transform.localPosition = new Vector3(transform.localPosition.x, 0f, transform.localPosition.z);
         for (i = 0; i < _newstr.Length; i++)
         {
             _trueStr += _newstr[i];

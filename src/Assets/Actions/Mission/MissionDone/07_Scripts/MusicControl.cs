@@ -16,6 +16,7 @@ public class MusicControl : MonoBehaviour
         LabelBase = transform.Find("Label").GetComponent("UILabel") as UILabel;
 
         TempScrollBar = EasySave.loadInt("MusicVol");
+        musicVol = EasySave.loadInt("MusicVol");
         UIScrollBase.scrollValue = EasySave.loadInt("MusicVol")/10f;
 
         Cancle_Trans = transform.Find("Cancle_Icon");

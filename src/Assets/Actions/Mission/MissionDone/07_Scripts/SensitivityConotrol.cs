@@ -17,6 +17,7 @@ public class SensitivityConotrol : MonoBehaviour
         LabelBase = transform.Find("Label").GetComponent("UILabel") as UILabel;
 
         TempScrollBar = EasySave.loadInt("SensValue");
+        SensValue = EasySave.loadInt("SensValue");
         UIScrollBase.scrollValue = EasySave.loadInt("SensValue")/10f;
 
         Cancle_Trans = transform.Find("Cancle_Icon");

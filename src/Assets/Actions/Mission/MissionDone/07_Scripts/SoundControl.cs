@@ -17,6 +17,7 @@ public class SoundControl : MonoBehaviour
         LabelBase = transform.Find("Label").GetComponent("UILabel") as UILabel;
 
         TempScrollBar = EasySave.loadInt("SoundVol");
+        soundVol = EasySave.loadInt("SoundVol");
         UIScrollBase.scrollValue = EasySave.loadInt("SoundVol")/10f;
 
         Cancle_Trans = transform.Find("Cancle_Icon");

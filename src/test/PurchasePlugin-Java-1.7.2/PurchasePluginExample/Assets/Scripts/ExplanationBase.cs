@@ -225,10 +225,10 @@ public class ExplanationBase : MonoBehaviour
     					LocalFontBase.text = "이것을 사용해 아이템을 구입하거나\n 업그레이드 할 수 있습니다";
 	    				break;
     				case SystemLanguage.English:
-    					LocalFontBase.text = "THE PROBABILITY OF CRITCAL ATTACK\nIS INCREASED";
+    					LocalFontBase.text = "WITH THIS YOU CAN BUY ITEMS\nOR UPGRADE THEM";
     					break;
     				default:
-    					LocalFontBase.text = "THE PROBABILITY OF CRITCAL ATTACK\nIS INCREASED";
+    					LocalFontBase.text = "WITH THIS YOU CAN BUY ITEMS\nOR UPGRADE THEM";
     					break;
     			}
     			break;

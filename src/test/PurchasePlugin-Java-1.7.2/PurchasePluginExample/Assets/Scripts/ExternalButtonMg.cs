@@ -64,6 +64,7 @@ public class ExternalButtonMg : MonoBehaviour
 		{
 			FadeBase.Update_FadeOut();  // 페이드 아웃 상태로 변경
 			sceneMoveCheck = true;      // 특정 신으로 이동할 수 있는 상태로 변경
+			GameSceneMove = true;       // 시작하기: 게임 씬으로 이동
 		}
 	}
 	
