@@ -71,19 +71,19 @@ public class RenderMgrScript : MonoBehaviour {
 				if ( data[i] == ','){
 					switch(fog_data){
 					case 0:
-						c_fog.r = (float)System.Convert.ToDouble(sub_data);
+						c_fog.r = (float)System.Convert.ToDouble(sub_data, System.Globalization.CultureInfo.InvariantCulture);
 						sub_data = string.Empty;
 						break;
 					case 1:
-						c_fog.g = (float)System.Convert.ToDouble(sub_data);
+						c_fog.g = (float)System.Convert.ToDouble(sub_data, System.Globalization.CultureInfo.InvariantCulture);
 						sub_data = string.Empty;
 						break;
 					case 2:
-						c_fog.b = (float)System.Convert.ToDouble(sub_data);
+						c_fog.b = (float)System.Convert.ToDouble(sub_data, System.Globalization.CultureInfo.InvariantCulture);
 						sub_data = string.Empty;
 						break;						
 					case 3:
-						c_fog.a = (float)System.Convert.ToDouble(sub_data);
+						c_fog.a = (float)System.Convert.ToDouble(sub_data, System.Globalization.CultureInfo.InvariantCulture);
 						sub_data = string.Empty;
 						break;
 					default:	//무한대 방지
@@ -103,12 +103,12 @@ public class RenderMgrScript : MonoBehaviour {
 			
 			break;
 		case "fogstart":
-			RenderSettings.fogStartDistance = (float)System.Convert.ToDouble(data) ;
+			RenderSettings.fogStartDistance = (float)System.Convert.ToDouble(data, System.Globalization.CultureInfo.InvariantCulture) ;
 
 			break;
 		case "fogend":
 
-			RenderSettings.fogEndDistance = (float)System.Convert.ToDouble(data);	
+			RenderSettings.fogEndDistance = (float)System.Convert.ToDouble(data, System.Globalization.CultureInfo.InvariantCulture);	
 			break;
 		case "ambientlightcolor":
 			
@@ -121,19 +121,19 @@ public class RenderMgrScript : MonoBehaviour {
 					switch(ambi){
 					case 0:
 						
-						c.r = (float)System.Convert.ToDouble(sub_data_ambi) ;
+						c.r = (float)System.Convert.ToDouble(sub_data_ambi, System.Globalization.CultureInfo.InvariantCulture) ;
 						sub_data_ambi = string.Empty;
 						break;
 					case 1:
-						c.g = (float)System.Convert.ToDouble(sub_data_ambi);
+						c.g = (float)System.Convert.ToDouble(sub_data_ambi, System.Globalization.CultureInfo.InvariantCulture);
 						sub_data_ambi = string.Empty;
 						break;
 					case 2:
-						c.b = (float)System.Convert.ToDouble(sub_data_ambi);
+						c.b = (float)System.Convert.ToDouble(sub_data_ambi, System.Globalization.CultureInfo.InvariantCulture);
 						sub_data_ambi = string.Empty;
 						break;						
 					case 3:
-						c.a = (float)System.Convert.ToDouble(sub_data_ambi);
+						c.a = (float)System.Convert.ToDouble(sub_data_ambi, System.Globalization.CultureInfo.InvariantCulture);
 						sub_data_ambi = string.Empty;
 						break;
 					default:

@@ -249,7 +249,7 @@ public class ground_zom_aniplayer : MonoBehaviour {
 		}
 		
 		zom_mover.zombie_data.move_direction = zom_mover.my_transform.TransformDirection(dir);
-		zom_mover.zombie_data.move_speed = float.Parse(darr[1]) * scale_factor * zom_mover.zombie_animation[zom_mover.zombie_combo_check.before_animation].speed;
+		zom_mover.zombie_data.move_speed = float.Parse(darr[1], System.Globalization.CultureInfo.InvariantCulture) * scale_factor * zom_mover.zombie_animation[zom_mover.zombie_combo_check.before_animation].speed;
 		zom_mover.zombie_data.move_on = true;
 	}
 

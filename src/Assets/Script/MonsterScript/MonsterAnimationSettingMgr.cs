@@ -52,7 +52,7 @@ public class MonsterAnimationSettingMgr : MonoBehaviour {
 					continue;
 				}
 				if(temp[i] == '\n'){
-					stepValue = (float)System.Convert.ToDouble(sub);
+					stepValue = (float)System.Convert.ToDouble(sub, System.Globalization.CultureInfo.InvariantCulture);
 					LoadedAnimationData.Add(stepName, stepValue);
 					sub = string.Empty;
 					continue;

@@ -77,7 +77,7 @@ public class MissionDataMgrScript : MonoBehaviour
 				case (int)MissionDataMgrScript.RespawnMonsterDataCount.MONSTERLEVEL: 
 					respawnMonsterData.monsterLevel = System.Convert.ToInt32(stem); break;
 				case (int)MissionDataMgrScript.RespawnMonsterDataCount.RESPAWNTIME: 
-					respawnMonsterData.respawnTime = (float)System.Convert.ToDouble(stem); break;
+					respawnMonsterData.respawnTime = (float)System.Convert.ToDouble(stem, System.Globalization.CultureInfo.InvariantCulture); break;
 				default:
 					break;
 				}
