@@ -41,12 +41,7 @@ public class StageControlTests
 	{
 		using (Game g = new Game())
 		{
-			g.Start("01 Title").Run("wait 0.5");
-			EasySave.saveString("perk", "PerkSlot01_Item");
-			EasySave.saveString("bullet", "PerkSlot01_m_Option");
-			EasySave.saveInt(1, "PerkSlot01_m_value");
-			g.Host.Start("Stage1");
-			g.Run("wait 6.5", "tap TutorialUI/GamePlayButton", "wait 1.5", "click 20 300", "key R", "wait 1.3");
+			Playing(g, Perk("bullet", 1)).Run("click 20 300", "key R", "wait 1.3");
 			Assert.Equal("12/60", g.Text("BulletCount"));
 			Gsm.MyGuns[0, 0].m_HaveBulletCount = 5;   // a reserve below a clip, as no gun's data gives one
 			Gsm.MyGuns[0, 0].m_BulletCount = 1;

@@ -7,20 +7,27 @@ using Xunit;
 
 public class StageTests
 {
-	/// The save a first run writes (the title), then "Stage1" as the main menu's Play leads to it.
-	public static Game Stage(Game g, int stage = 1)
+	/// The save a first run writes (the title), changed by save if given, then "Stage1" as the main menu's Play leads to it.
+	public static Game Stage(Game g, int stage = 1, System.Action save = null)
 	{
 		g.Start("01 Title").Run("wait 0.5");
 		if (stage != 1) { EasySave.saveInt(stage, "StoryStage"); EasySave.saveInt(stage, "NowStage"); }
+		if (save != null) save();
 		g.Host.Start("Stage1");
 		return g;
 	}
 
 	/// Stage 1 past its tutorial, the first wave's two monsters placed.
-	public static Game Playing(Game g)
+	public static Game Playing(Game g, System.Action save = null)
 	{
-		Stage(g).Run("wait 6.5", "tap TutorialUI/GamePlayButton", "wait 1.5");
+		Stage(g, 1, save).Run("wait 6.5", "tap TutorialUI/GamePlayButton", "wait 1.5");
 		return g;
+	}
+
+	/// A perk of that option and value in the first perk slot.
+	public static System.Action Perk(string option, int value)
+	{
+		return () => { EasySave.saveString("perk", "PerkSlot01_Item"); EasySave.saveString(option, "PerkSlot01_m_Option"); EasySave.saveInt(value, "PerkSlot01_m_value"); };
 	}
 
 	public static GameSystemMgrScript Gsm { get { return (GameSystemMgrScript)Object.FindObjectOfType(typeof(GameSystemMgrScript)); } }
@@ -136,11 +143,7 @@ public class StageTests
 	{
 		using (Game g = new Game())
 		{
-			g.Start("01 Title").Run("wait 0.5");
-			EasySave.saveString("perk", "PerkSlot01_Item");
-			EasySave.saveString("hp", "PerkSlot01_m_Option");
-			EasySave.saveInt(20, "PerkSlot01_m_value");
-			g.Host.Start("Stage1");
+			Stage(g, 1, Perk("hp", 20));
 			Assert.Null(Host.Find("GameSystemMgr"));
 			g.Run("wait 1.2");
 			Assert.Equal("STAGE 1", g.Text("SystemMessage/Label"));
@@ -227,12 +230,7 @@ public class StageTests
 	{
 		using (Game g = new Game())
 		{
-			g.Start("01 Title").Run("wait 0.5");
-			EasySave.saveString("perk", "PerkSlot01_Item");
-			EasySave.saveString("hp", "PerkSlot01_m_Option");
-			EasySave.saveInt(20, "PerkSlot01_m_value");
-			g.Host.Start("Stage1");
-			g.Run("wait 6.5", "tap TutorialUI/GamePlayButton", "wait 1.5");
+			Playing(g, Perk("hp", 20));
 			for (int i = 0; i < 30 && Gsm.PlayerLife == 120; i++) g.Run("wait 0.5");
 			Assert.Equal(115, Gsm.PlayerLife);
 			Assert.Equal(115f / 120, Host.Find("LifeBar").GetComponent<UISlider>().sliderValue, 3);
@@ -382,11 +380,7 @@ public class StageTests
 	{
 		using (Game g = new Game())   // a Barrett's body shot (120) and head shot (360) past the gauge of 100
 		{
-			g.Start("01 Title").Run("wait 0.5");
-			EasySave.saveString("Barrett XM500", "Slot01_Item");
-			EasySave.saveInt(1, "Barrett XM500_LV");
-			g.Host.Start("Stage1");
-			g.Run("wait 6.5", "tap TutorialUI/GamePlayButton", "wait 1.5");
+			Playing(g, () => { EasySave.saveString("Barrett XM500", "Slot01_Item"); EasySave.saveInt(1, "Barrett XM500_LV"); });
 			Shoot(g, "Body");
 			g.Run("wait 1.3");
 			Shoot(g, "Head");
