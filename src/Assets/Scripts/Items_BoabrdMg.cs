@@ -33,16 +33,16 @@ public class Items_BoabrdMg : MonoBehaviour
 	public int    nNum;
 	public bool   NextFalse;
 	
-	public bool nn;
-	public bool bb;
+	public bool TestUpLevel;
+	public bool TestCurrentLevel;
 	
 	void Update()
 	{
-		if(bb)
+		if(TestCurrentLevel)
 		{
 			Process_CurrentLevel(nLabel,nNum);
 		}
-		if(nn)
+		if(TestUpLevel)
 		{
 			Process_UpLevel(nLabel,nNum);
 		}

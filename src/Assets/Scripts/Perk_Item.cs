@@ -9,8 +9,8 @@ public class Perk_Item : MonoBehaviour
     public UISlicedSprite[] ItemStateBase;
     public UISprite ItemTexBase;
     public UILabel UILabelBase;
-    public int TT;
-    public bool qq;
+    public int TestState;
+    public bool ApplyTestState;
     public StoreAtalsMg StoreAtalsBase;
     // Use this for initialization
     void Start()
@@ -143,10 +143,10 @@ public class Perk_Item : MonoBehaviour
     /// </summary>
     void Update()
     {
-        if (qq)
+        if (ApplyTestState)
         {
-            qq = false;
-            Update_ItemState(TT);
+            ApplyTestState = false;
+            Update_ItemState(TestState);
         }
     }
 }

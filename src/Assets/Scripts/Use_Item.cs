@@ -8,8 +8,8 @@ public class Use_Item : MonoBehaviour {
     public UISlicedSprite ItemStateBase;
     public UISprite ItemTexBase;
     public UILabel UILabelBase;
-    public bool TT;
-    public bool qq;
+    public bool TestState;
+    public bool ApplyTestState;
     public StoreAtalsMg StoreAtalsBase;
 
     // Use this for initialization
@@ -66,10 +66,10 @@ public class Use_Item : MonoBehaviour {
 
     void Update()
     {
-        if (qq == true)
+        if (ApplyTestState == true)
         {
-            qq = false;
-            Update_ItemState(TT);
+            ApplyTestState = false;
+            Update_ItemState(TestState);
         }
     }
 }

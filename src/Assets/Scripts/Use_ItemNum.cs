@@ -4,8 +4,8 @@ public class Use_ItemNum : MonoBehaviour {
 
     public UILabel NumbersBase;
 
-    public int TT;
-    public bool KK;
+    public int TestNumber;
+    public bool ApplyTestNumber;
     // Use this for initialization
     void Start()
     {
@@ -15,10 +15,10 @@ public class Use_ItemNum : MonoBehaviour {
     // Update is called once per frame
     void Update()
     {
-        if (KK == true)
+        if (ApplyTestNumber == true)
         {
-            KK = false;
-            Update_ItemNumber(TT);
+            ApplyTestNumber = false;
+            Update_ItemNumber(TestNumber);
         }
     }
 
