@@ -93,7 +93,7 @@ public class BootTests
 				Init init = Host.Find("Init").GetComponent<Init>();
 				init.MaxStage = 0;   // a scene leaving the field unset
 				if (click) g.Run("tap Init");   // wiped and written anew
-				else { init.tt = true; g.Run("wait 0.1"); }   // wiped
+				else { init.TestAllDelete = true; g.Run("wait 0.1"); }   // wiped
 				Assert.Equal(0, EasySave.loadInt("RANK_007"));
 				Assert.Equal(click, EasySave.fileExists("RANK_120"));
 				Assert.Equal(click, EasySave.fileExists("Gold"));

@@ -4,13 +4,13 @@ public class Init : MonoBehaviour
 {
 	public bool Test = false;
 	public CGun GTest;
-	public CGun CGun2;
+	public CGun Slot01Gun;
 	
 	public XMLLoad XMLMg;
 	public int MaxStage;
 	public bool xmlLoadingCheck = false;
 	public UILabel VersionBase;
-	public bool tt;
+	public bool TestAllDelete;
 	// Use this for initialization
 	void Start ()
 	{
@@ -99,9 +99,9 @@ public class Init : MonoBehaviour
 			PlayerPrefs.SetInt("StoreTouch",1);
 		}
 
-		if(tt)
+		if(TestAllDelete)
 		{
-			tt = false;
+			TestAllDelete = false;
 			EasySave.deleteFile("GameVision");
 			AllDelete();
 		}
@@ -225,9 +225,9 @@ public class Init : MonoBehaviour
 		EasySave.saveInt(1,EasySave.loadString("Slot01_Item") + "_LV");
 		
 		//총기 슬롯 있던것
-		CGun2 = XMLLoad.Instance().GunsDatas[EasySave.loadString("Slot01_Item") + "_" + EasySave.loadInt(EasySave.loadString("Slot01_Item") + "_LV")];
+		Slot01Gun = XMLLoad.Instance().GunsDatas[EasySave.loadString("Slot01_Item") + "_" + EasySave.loadInt(EasySave.loadString("Slot01_Item") + "_LV")];
 		
-		Save_SlotData(1,CGun2);
+		Save_SlotData(1,Slot01Gun);
 		Init_SlotData(2);
 		
 		EasySave.saveInt(0, "Rater");
