@@ -509,8 +509,8 @@ public class GameSystemMgrScript : MonoBehaviour {
 				this.resultUIScene.SetMissionNumber(currentStageNumber.ToString());
 				this.resultUIScene.SetAccuracy(Score_accuracy.ToString());
 				this.resultUIScene.SetHealthPoint(Score_hp.ToString());
-				this.resultUIScene.SetClearTime(Score_headshot_per.ToString());
-				this.resultUIScene.SetKills(Score_combo.ToString());
+				this.resultUIScene.SetHeadshot(Score_headshot_per.ToString());
+				this.resultUIScene.SetComboPoint(Score_combo.ToString());
 				this.resultUIScene.SetMedal(medal);
 				
 				if(isStory)

@@ -3,9 +3,9 @@ using UnityEngine;
 // Result panel of a cleared stage. Children looked up by name (UILabel on each "Value"):
 //   "Mission/Value"     stage number          (SetMissionNumber)
 //   "Accuracy/Value"    accuracy %            (SetAccuracy)
-//   "Headshot/Value"    headshot %            (SetClearTime: the game passes the headshot percentage)
+//   "Headshot/Value"    headshot %            (SetHeadshot)
 //   "Healthpoint/Value" health point          (SetHealthPoint)
-//   "Combopoint/Value"  combo point           (SetKills: the game passes the combo point)
+//   "Combopoint/Value"  combo point           (SetComboPoint)
 //   "Total/Value"       coins won             (SetCoin)
 //   "Medal1".."Medal5"  medal stamps, each with a MedalScale
 // The captions beside them (Result_Accuracy, ...) are LocalMgr's.
@@ -112,13 +112,13 @@ public class ResultUIScene : MonoBehaviour {
 		SetText(healthpointLabel, val);
 	}
 	
-	public void SetClearTime(string val)
+	public void SetHeadshot(string val)
 	{
 		Init();
 		SetText(headshotLabel, val);
 	}
 	
-	public void SetKills(string val)
+	public void SetComboPoint(string val)
 	{
 		Init();
 		SetText(combopointLabel, val);
