@@ -1052,8 +1052,8 @@ public class GameSystemMgrScript : MonoBehaviour {
 		
 		this.totalSpawnCount -= 1;
 		
-		int DeadMonsterCount = BeforeWaveByMonsterCount - WaveByMonsterDeadCount;
-		if(DeadMonsterCount < 1 && !monsterStatus.IsShadow)
+		int LeftMonsterCount = BeforeWaveByMonsterCount - WaveByMonsterDeadCount;
+		if(LeftMonsterCount < 1 && !monsterStatus.IsShadow)
 		{
 			if(WaveLevel == this.MaxWaveCount)
 				StartCoroutine(WaitForClear());
@@ -1318,58 +1318,58 @@ public class GameSystemMgrScript : MonoBehaviour {
 	
 	public void PlayEffect(string name, Vector3 pos)
 	{
-		Vector3 screenPos = pos;
+		Vector3 worldPos = pos;
 		
 		switch (EffectCount)
 		{
 		case 0:
 			EffectCount += 1;
-			EffectScript1.target_position = screenPos;
+			EffectScript1.target_position = worldPos;
 			EffectScript1.PlayEffect(name);
 			break;
 		case 1:
 			EffectCount += 1;
-			EffectScript2.target_position = screenPos;
+			EffectScript2.target_position = worldPos;
 			EffectScript2.PlayEffect(name);
 			break;
 		case 2:
 			EffectCount += 1;
-			EffectScript3.target_position = screenPos;
+			EffectScript3.target_position = worldPos;
 			EffectScript3.PlayEffect(name);
 			break;
 		case 3:
 			EffectCount += 1;
-			EffectScript4.target_position = screenPos;
+			EffectScript4.target_position = worldPos;
 			EffectScript4.PlayEffect(name);
 			break;
 		case 4:
 			EffectCount += 1;
-			EffectScript5.target_position = screenPos;
+			EffectScript5.target_position = worldPos;
 			EffectScript5.PlayEffect(name);
 			break;
 		case 5:
 			EffectCount += 1;
-			EffectScript6.target_position = screenPos;
+			EffectScript6.target_position = worldPos;
 			EffectScript6.PlayEffect(name);
 			break;
 		case 6:
 			EffectCount += 1;
-			EffectScript7.target_position = screenPos;
+			EffectScript7.target_position = worldPos;
 			EffectScript7.PlayEffect(name);
 			break;
 		case 7:
 			EffectCount += 1;
-			EffectScript8.target_position = screenPos;
+			EffectScript8.target_position = worldPos;
 			EffectScript8.PlayEffect(name);
 			break;
 		case 8:
 			EffectCount += 1;
-			EffectScript9.target_position = screenPos;
+			EffectScript9.target_position = worldPos;
 			EffectScript9.PlayEffect(name);
 			break;
 		default:
 			EffectCount = 0;
-			EffectScript10.target_position = screenPos;
+			EffectScript10.target_position = worldPos;
 			EffectScript10.PlayEffect(name);
 			break;
 		}
@@ -1377,58 +1377,58 @@ public class GameSystemMgrScript : MonoBehaviour {
 	
 	public void PlayShotEffect(string name, Vector3 pos)
 	{
-		Vector3 screenPos = pos;
+		Vector3 worldPos = pos;
 		
 		switch (BulletHoleCount)
 		{
 		case 0:
 			BulletHoleCount += 1;
-			ShotEffectScript1.target_position = screenPos;
+			ShotEffectScript1.target_position = worldPos;
 			ShotEffectScript1.PlayEffect(name);
 			break;
 		case 1:
 			BulletHoleCount += 1;
-			ShotEffectScript2.target_position = screenPos;
+			ShotEffectScript2.target_position = worldPos;
 			ShotEffectScript2.PlayEffect(name);
 			break;
 		case 2:
 			BulletHoleCount += 1;
-			ShotEffectScript3.target_position = screenPos;
+			ShotEffectScript3.target_position = worldPos;
 			ShotEffectScript3.PlayEffect(name);
 			break;
 		case 3:
 			BulletHoleCount += 1;
-			ShotEffectScript4.target_position = screenPos;
+			ShotEffectScript4.target_position = worldPos;
 			ShotEffectScript4.PlayEffect(name);
 			break;
 		case 4:
 			BulletHoleCount += 1;
-			ShotEffectScript5.target_position = screenPos;
+			ShotEffectScript5.target_position = worldPos;
 			ShotEffectScript5.PlayEffect(name);
 			break;
 		case 5:
 			BulletHoleCount += 1;
-			ShotEffectScript6.target_position = screenPos;
+			ShotEffectScript6.target_position = worldPos;
 			ShotEffectScript6.PlayEffect(name);
 			break;
 		case 6:
 			BulletHoleCount += 1;
-			ShotEffectScript7.target_position = screenPos;
+			ShotEffectScript7.target_position = worldPos;
 			ShotEffectScript7.PlayEffect(name);
 			break;
 		case 7:
 			BulletHoleCount += 1;
-			ShotEffectScript8.target_position = screenPos;
+			ShotEffectScript8.target_position = worldPos;
 			ShotEffectScript8.PlayEffect(name);
 			break;
 		case 8:
 			BulletHoleCount += 1;
-			ShotEffectScript9.target_position = screenPos;
+			ShotEffectScript9.target_position = worldPos;
 			ShotEffectScript9.PlayEffect(name);
 			break;
 		default:
 			BulletHoleCount = 0;
-			ShotEffectScript10.target_position = screenPos;
+			ShotEffectScript10.target_position = worldPos;
 			ShotEffectScript10.PlayEffect(name);
 			break;
 		}
