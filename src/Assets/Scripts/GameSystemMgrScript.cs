@@ -743,7 +743,7 @@ public class GameSystemMgrScript : MonoBehaviour {
 						if(tempPerkCriticalVal >= randomCriticalHitNumber)	//perk critical count == largen than random count
 						{
 							//critical hit start
-							m.Hit("Head", (int)(this.MyGuns[this.usePerkNumber, this.useGunNumber].m_Damege*2), MyGuns[usePerkNumber, useGunNumber].m_GunType);
+							m.Hit("Head", this.MyGuns[this.usePerkNumber, this.useGunNumber].m_Damege*2, MyGuns[usePerkNumber, useGunNumber].m_GunType);
 							//critical hit end
 							
 							hitMessage.SetMessage("Critical");
@@ -791,7 +791,7 @@ public class GameSystemMgrScript : MonoBehaviour {
 					if(tempPerkCriticalVal >= randomCriticalHitNumber)	//perk critical count == largen than random count
 					{
 						//critical hit start
-						m.Hit("Body", (int)(this.MyGuns[this.usePerkNumber, this.useGunNumber].m_Damege*2), MyGuns[usePerkNumber, useGunNumber].m_GunType);
+						m.Hit("Body", this.MyGuns[this.usePerkNumber, this.useGunNumber].m_Damege*2, MyGuns[usePerkNumber, useGunNumber].m_GunType);
 						//critical hit end
 						
 						hitMessage.SetMessage("Critical");
@@ -1484,7 +1484,7 @@ public class GameSystemMgrScript : MonoBehaviour {
 					}
 					else
 					{
-						m.Hit("Bomb", itemPower + (int)(itemPower/2) * (currentStageNumber/10), CGun.GunType.HANDGUN);
+						m.Hit("Bomb", itemPower + (itemPower/2) * (currentStageNumber/10), CGun.GunType.HANDGUN);
 					}
 				}
 				
