@@ -67,14 +67,14 @@ public class MonsterDataMgr : MonoBehaviour
 			xmlDoc.LoadXml(texAsset.text);
 			
 			XmlNode xmlroot = xmlDoc.SelectSingleNode("MONSTERS");
-			XmlNodeList cities = xmlroot.SelectNodes("*");
-			foreach (XmlNode city in cities)
+			XmlNodeList monsterNodes = xmlroot.SelectNodes("*");
+			foreach (XmlNode monsterNode in monsterNodes)
 			{
 				MonsterData monsterData = new MonsterData();
 				string buffer = string.Empty;
 				string column = string.Empty;
 				
-				XmlNode item = city.SelectSingleNode("NAME");
+				XmlNode item = monsterNode.SelectSingleNode("NAME");
 				if(item != null)
 				{
 					column = item.InnerText;
@@ -82,7 +82,7 @@ public class MonsterDataMgr : MonoBehaviour
 					buffer = monsterData.name;
 				}
 				
-				item = city.SelectSingleNode("GRAVITATIONTYPE");
+				item = monsterNode.SelectSingleNode("GRAVITATIONTYPE");
 				if(item != null)
 				{
 					column = item.InnerText;
@@ -95,44 +95,44 @@ public class MonsterDataMgr : MonoBehaviour
 					}
 				}
 				
-				item = city.SelectSingleNode("LIFE");
+				item = monsterNode.SelectSingleNode("LIFE");
 				if(item != null)
 				{
 					column = item.InnerText;
 					monsterData.life = Convert.ToInt32(column.Trim());
 				}
 				
-				item = city.SelectSingleNode("BASHGAUGE");
+				item = monsterNode.SelectSingleNode("BASHGAUGE");
 				if(item != null)
 				{
 					column = item.InnerText;
 					monsterData.bashGauge = Convert.ToInt32(column.Trim());
 				}
-				item = city.SelectSingleNode("SPEED");
+				item = monsterNode.SelectSingleNode("SPEED");
 				if(item != null)
 				{
 					column = item.InnerText;
 					monsterData.speed = (float)Convert.ToDouble(column.Trim(), CultureInfo.InvariantCulture);
 				}						
-				item = city.SelectSingleNode("DAMEGE");
+				item = monsterNode.SelectSingleNode("DAMEGE");
 				if(item != null)
 				{
 					column = item.InnerText;
 					monsterData.damege = Convert.ToInt32(column.Trim());
 				}	
-				item = city.SelectSingleNode("MOVIEPATTEN");
+				item = monsterNode.SelectSingleNode("MOVIEPATTEN");
 				if(item != null)
 				{
 					column = item.InnerText;
 					monsterData.moviePatten = column.Trim();
 				}
-				item = city.SelectSingleNode("ATTACKPATTEN");
+				item = monsterNode.SelectSingleNode("ATTACKPATTEN");
 				if(item != null)
 				{
 					column = item.InnerText;
 					monsterData.attackPatten = column.Trim();
 				}
-				item = city.SelectSingleNode("BACKPATTEN");
+				item = monsterNode.SelectSingleNode("BACKPATTEN");
 				if(item != null)
 				{
 					column = item.InnerText;
