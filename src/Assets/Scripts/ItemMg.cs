@@ -223,7 +223,7 @@ public class ItemMg : MonoBehaviour
 
     public void Init_ItemState()
     {
-        int i2 = 0;
+        int nameIndex = 0;
         Slot01Index = 0;
         Slot02Index = 0;
         Slot03Index = 0;
@@ -241,11 +241,11 @@ public class ItemMg : MonoBehaviour
             
             ItemBase[i].Update_InitPos();
             ItemTrans[i].gameObject.SetActiveRecursively(true);
-            ItemBase[i].Update_ItemTexture(ItemName[i2], CatalogIndex);
+            ItemBase[i].Update_ItemTexture(ItemName[nameIndex], CatalogIndex);
             ItemBase[i].Update_Bg(true);
-            ItemBase[i].Update_ItemName(ItemName[i2]);
-            Update_ItemState(i, i2);
-            i2++;
+            ItemBase[i].Update_ItemName(ItemName[nameIndex]);
+            Update_ItemState(i, nameIndex);
+            nameIndex++;
         }
 
         for (int i = (ActiveItemNum + 6); i < ItemTrans.Length; i++)
@@ -255,25 +255,25 @@ public class ItemMg : MonoBehaviour
         DragContorBase.Init_Pos();
     }
 
-    public void Update_ItemState(int _index, int _ItemCount)
+    public void Update_ItemState(int _index, int _nameIndex)
     {
         switch (CatalogIndex)
         {
             case 1:
                 ItemBase[_index].BonusShow(false);
-                if (EasySave.loadString("Slot01_Item") == ItemName[_ItemCount])
+                if (EasySave.loadString("Slot01_Item") == ItemName[_nameIndex])
                 {
                     ItemBase[_index].Update_ItemState(1);
-                    Slot01Index = _ItemCount + 3;
+                    Slot01Index = _nameIndex + 3;
                 }
-                else if (EasySave.loadString("Slot02_Item") == ItemName[_ItemCount])
+                else if (EasySave.loadString("Slot02_Item") == ItemName[_nameIndex])
                 {
                     ItemBase[_index].Update_ItemState(2);
-                    Slot02Index = _ItemCount + 3;
+                    Slot02Index = _nameIndex + 3;
                 }
-                else if (EasySave.loadInt(ItemName[_ItemCount] + "_LV") == 0)
+                else if (EasySave.loadInt(ItemName[_nameIndex] + "_LV") == 0)
                 {
-                    CGun TempMData = XMLLoadMg.GunsDatas[ItemName[_ItemCount] + "_" + (EasySave.loadInt(ItemName[_ItemCount] + "_LV") + 1)];
+                    CGun TempMData = XMLLoadMg.GunsDatas[ItemName[_nameIndex] + "_" + (EasySave.loadInt(ItemName[_nameIndex] + "_LV") + 1)];
                     TempMdealCheck[_index] = true;
                     if (TempMData.m_Medal > EasySave.loadInt("Medal"))
                     {
@@ -308,13 +308,13 @@ public class ItemMg : MonoBehaviour
             case 2:
                 ItemBase[_index].BonusShow(false);
                 CItems TempUseData;
-                if ("Basic_Graned" == ItemName[_ItemCount] || "Ultra_Graned" == ItemName[_ItemCount])
+                if ("Basic_Graned" == ItemName[_nameIndex] || "Ultra_Graned" == ItemName[_nameIndex])
                 {
-                    TempUseData = XMLLoadMg.ItemsDatas[ItemName[_ItemCount] + "_" + 10];
+                    TempUseData = XMLLoadMg.ItemsDatas[ItemName[_nameIndex] + "_" + 10];
                 }
                 else
                 {
-                    TempUseData = XMLLoadMg.ItemsDatas[ItemName[_ItemCount] + "_" + 1];
+                    TempUseData = XMLLoadMg.ItemsDatas[ItemName[_nameIndex] + "_" + 1];
                 }
                 switch (TempUseData.m_Currency)
                 {
@@ -329,7 +329,7 @@ public class ItemMg : MonoBehaviour
                 }
                 break;
             case 3:
-                CPremium TempPrData = XMLLoadMg.PremiumDatas[ItemName[_ItemCount]];
+                CPremium TempPrData = XMLLoadMg.PremiumDatas[ItemName[_nameIndex]];
                 ItemBase[_index].BonusShow(true);
                 ItemBase[_index].Update_Numbers(TempPrData.m_Diameter);
                 ItemBase[_index].Update_ItemState(6);
