@@ -71,7 +71,7 @@ public class MonsterAnimationScript : MonoBehaviour {
 		animation.wrapMode = WrapMode.Loop;
 		if(AnimationMode == true)
 		{
-			switch((int)_MonsterWalkMotion_Max){
+			switch(_MonsterWalkMotion_Max){
 			case 1:
 				animation.Play("walk");
 				break;
@@ -118,7 +118,7 @@ public class MonsterAnimationScript : MonoBehaviour {
 		switch(state){
 		case MonsterStatusScript.MonsterState.NORMAL:
 			animation.wrapMode = WrapMode.Loop;
-			switch((int)_MonsterWalkMotion_Max){
+			switch(_MonsterWalkMotion_Max){
 			case 1:
 				animation.Play("walk");
 				break;
@@ -136,7 +136,7 @@ public class MonsterAnimationScript : MonoBehaviour {
 		case MonsterStatusScript.MonsterState.SHOT:
 			IsShot = true;
 			_ShotAnimationDeley = Time.time;
-			switch((int)_MonsterBodyMotion_Max){
+			switch(_MonsterBodyMotion_Max){
 				case 1:
 					animation.Blend("hurt_blend1");
 					break;
@@ -153,7 +153,7 @@ public class MonsterAnimationScript : MonoBehaviour {
 			break;
 		case MonsterStatusScript.MonsterState.HIT:
 			animation.wrapMode = WrapMode.Once;
-			switch((int)Random.Range(1, _MonsterAttackMotion_Max + 1)){
+			switch(Random.Range(1, _MonsterAttackMotion_Max + 1)){
 				case 1:
 					animation.Play("attack1");
 					break;
@@ -170,7 +170,7 @@ public class MonsterAnimationScript : MonoBehaviour {
 			break;
 		case MonsterStatusScript.MonsterState.DEAD:
 			animation.wrapMode = WrapMode.Once;
-			switch((int)_MonsterDeadMotion_Max){
+			switch(_MonsterDeadMotion_Max){
 				case 1:
 					animation.Play("dead_middle1");
 					break;
@@ -200,7 +200,7 @@ public class MonsterAnimationScript : MonoBehaviour {
 	{
 		IsShot = true;
 		_ShotAnimationDeley = Time.time;
-		switch((int)_MonsterHeadMotion_Max){
+		switch(_MonsterHeadMotion_Max){
 		case 1:
 			animation.Blend("hurt_head_blend1");
 			break;
