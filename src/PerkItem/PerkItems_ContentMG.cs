@@ -16,13 +16,13 @@ public class PerkItems_ContentMG : MonoBehaviour {
 	public ExplanationBase ExplanationBaseMg;
 	// Use this for initialization
 	void Start () {
-		PerkItemBase = transform.Find("Perk_Item").GetComponent<Perk_Item>() as Perk_Item;
-		ItemsBoabrdMg = transform.Find("Board").GetComponent<Items_BoabrdMg>() as Items_BoabrdMg;
-		BuyMgBase = transform.Find("Perk_Gold").GetComponent<BuyMg>() as BuyMg;
+		PerkItemBase = transform.Find("Perk_Item").GetComponent<Perk_Item>();
+		ItemsBoabrdMg = transform.Find("Board").GetComponent<Items_BoabrdMg>();
+		BuyMgBase = transform.Find("Perk_Gold").GetComponent<BuyMg>();
 		BuyMgBase.Init();
-		PerkBuyBase = transform.Find("Calculation").GetComponent<Perk_BuyCountorl>() as Perk_BuyCountorl;
-		ItemsSlotMg = transform.Find("Perk_Slot").GetComponent<Perk_SlotMg>() as Perk_SlotMg;
-		ExplanationBaseMg = transform.Find("Explanation").GetComponent<ExplanationBase>() as ExplanationBase;
+		PerkBuyBase = transform.Find("Calculation").GetComponent<Perk_BuyCountorl>();
+		ItemsSlotMg = transform.Find("Perk_Slot").GetComponent<Perk_SlotMg>();
+		ExplanationBaseMg = transform.Find("Explanation").GetComponent<ExplanationBase>();
 	}
 
 	//서브메뉴가 전환됬을때

@@ -23,13 +23,13 @@ public class Perk_BuyCountorl : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		TouchBase = transform.Find ("Image Button").GetComponent<TouchCheck> () as TouchCheck;
-		ImageButtonBase = transform.Find ("Image Button").GetComponent<UISprite> () as UISprite;
-		PerkSlotMg = GameObject.Find("Perk_Slot").GetComponent<Perk_SlotMg>() as Perk_SlotMg;
+		TouchBase = transform.Find ("Image Button").GetComponent<TouchCheck> ();
+		ImageButtonBase = transform.Find ("Image Button").GetComponent<UISprite> ();
+		PerkSlotMg = GameObject.Find("Perk_Slot").GetComponent<Perk_SlotMg>();
 		LabelTrans = transform.Find("BuyTex");
-		Labelbase = LabelTrans.GetComponent<UILabel>()  as UILabel;
-		PerkItemsContentMG = GameObject.Find("#Content_ITEMS_PERK").GetComponent<PerkItems_ContentMG>()  as PerkItems_ContentMG;
-		StoreMessagBase = GameObject.Find("#StageMessage").GetComponent<StoreMessageMg>() as StoreMessageMg;
+		Labelbase = LabelTrans.GetComponent<UILabel>();
+		PerkItemsContentMG = GameObject.Find("#Content_ITEMS_PERK").GetComponent<PerkItems_ContentMG>();
+		StoreMessagBase = GameObject.Find("#StageMessage").GetComponent<StoreMessageMg>();
 	}
 
 	public void Update_CashState(bool _temp){
