@@ -92,19 +92,19 @@ public class DragItemLayout : MonoBehaviour {
         switch (Application.systemLanguage)
         {
             case SystemLanguage.Korean:
-                myItemBase._Bonus_Label.font = (UIFont)Resources.Load("font/koreaFont/kor52_font", typeof(UIFont)) as UIFont;
+                myItemBase._Bonus_Label.font = Resources.Load("font/koreaFont/kor52_font", typeof(UIFont)) as UIFont;
                 myItemTransform._Bonus_Label.localScale = new Vector3(10, 10, 1);
                 myItemBase._Bonus_Label.text = "보너스";
             break;
 
             case SystemLanguage.English:
-                myItemBase._Bonus_Label.font = (UIFont)Resources.Load("font/bebas_alphabet/bebas_alphabet", typeof(UIFont)) as UIFont;
+                myItemBase._Bonus_Label.font = Resources.Load("font/bebas_alphabet/bebas_alphabet", typeof(UIFont)) as UIFont;
                 myItemBase._Bonus_Label.text = "BONUS";
                 myItemTransform._Bonus_Label.localScale = new Vector3(13, 13, 1);
             break;
 
             default:
-                myItemBase._Bonus_Label.font = (UIFont)Resources.Load("font/bebas_alphabet/bebas_alphabet", typeof(UIFont)) as UIFont;
+                myItemBase._Bonus_Label.font = Resources.Load("font/bebas_alphabet/bebas_alphabet", typeof(UIFont)) as UIFont;
                 myItemBase._Bonus_Label.text = "BONUS";
                 myItemTransform._Bonus_Label.localScale = new Vector3(13, 13, 1);
             break;
