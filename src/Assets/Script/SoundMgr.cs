@@ -58,15 +58,15 @@ public class SoundMgr : MonoBehaviour {
 		
 		foreach (UnityEngine.Object item in soundDatas)
 		{
-			AudioClip jt = item as AudioClip;
+			AudioClip clip = item as AudioClip;
 			
 			AudioData ad = new AudioData();
 			
-			ad.name = jt.name.ToString();	//name value
-			ad.filepath = path+"/"+jt.name.ToString();	//path value
-			ad.audioClip = jt;
+			ad.name = clip.name.ToString();	//name value
+			ad.filepath = path+"/"+clip.name.ToString();	//path value
+			ad.audioClip = clip;
 			
-			AudioDatas.Add(jt.name.ToString(), ad);
+			AudioDatas.Add(clip.name.ToString(), ad);
 			
 		}
 	}
