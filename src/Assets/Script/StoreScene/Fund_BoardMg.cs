@@ -6,7 +6,7 @@ public class Fund_BoardMg : MonoBehaviour
     public    Transform             BonusNumTrans;
     public    Fund_BonusPercent     Fund_BonusPercentBase;
 
-    public    Transform             GoldMoneyNumberTrans;
+    public    Transform             FundMoneyNumberTrans;
     public    UISprite              MoneyTypeBase;
 
     public    string                ItemName;
@@ -19,10 +19,10 @@ public class Fund_BoardMg : MonoBehaviour
 
     public void Init()
     {
-        GoldMoneyNumberTrans                = transform.Find("FundMoney_Number");
+        FundMoneyNumberTrans                = transform.Find("FundMoney_Number");
         BonusNumTrans                       = transform.Find("Bonus_Num");
 
-        FundMoneyNumberBase                 = GoldMoneyNumberTrans.GetComponent("FundMoney_Number") as FundMoney_Number;       
+        FundMoneyNumberBase                 = FundMoneyNumberTrans.GetComponent("FundMoney_Number") as FundMoney_Number;       
         Fund_BonusPercentBase               = BonusNumTrans.GetComponent("Fund_BonusPercent") as Fund_BonusPercent;
         MoneyTypeBase                       = transform.Find("MoneyType").GetComponent("UISprite") as UISprite;
     }
