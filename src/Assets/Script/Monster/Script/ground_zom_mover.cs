@@ -120,8 +120,7 @@ public class ground_zom_mover : MonoBehaviour
 
 		if(my_gameobject.rigidbody.velocity.y > 0)
 		{
-			float temp = 0;
-			my_gameobject.rigidbody.velocity = new Vector3(0, temp, 0);
+			my_gameobject.rigidbody.velocity = new Vector3(0, 0, 0);
 		}
 		}
 		else
