@@ -58,10 +58,10 @@ public class StoreMessageMg : MonoBehaviour
 	// button type
 
 	public bool
-		TT;
+		ShowPending;
 
 	public int
-		TT1;
+		PendingMessageType;
 
 	public int
 		TrueCheck;
@@ -551,9 +551,9 @@ public class StoreMessageMg : MonoBehaviour
 			}
 		}
 		// 일정 시간 후 연계 처리
-		if (TT) {
-			TT = false;
-			Update_MessageType (TT1);
+		if (ShowPending) {
+			ShowPending = false;
+			Update_MessageType (PendingMessageType);
 			Update_MessageShow (true);
 		}
 

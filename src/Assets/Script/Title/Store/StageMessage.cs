@@ -18,8 +18,8 @@ public class StageMessage : MonoBehaviour {
 	public TouchCheck TrueTouchCheck;
 	
 	public int MessageType;
-	public bool TT;
-	public int TT1;
+	public bool ShowPending;
+	public int PendingMessageType;
 	public int TrueCheck;
 	public bool showState;
 	
@@ -184,10 +184,10 @@ public class StageMessage : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		if(TT == true){
-			TT = false;
+		if(ShowPending == true){
+			ShowPending = false;
 			
-			Update_MessageType (TT1);
+			Update_MessageType (PendingMessageType);
 			Update_MessageShow (true);
 		}
 		
