@@ -49,11 +49,11 @@ public class PlayerInterfaceScript : MonoBehaviour {
         if (iPhoneSettings.generation == iPhoneGeneration.iPad1Gen || iPhoneSettings.generation == iPhoneGeneration.iPad2Gen 
             || iPhoneSettings.generation == iPhoneGeneration.iPad3Gen || iPhoneSettings.generation == iPhoneGeneration.iPadUnknown)
         {
-            speed = (float)(EasySave.loadInt("SensValue") / 10f * 3f + 1f) * 2f;
+            speed = (EasySave.loadInt("SensValue") / 10f * 3f + 1f) * 2f;
         }
         else
         {
-            speed = (float)(EasySave.loadInt("SensValue") / 10f * 3f + 1f);
+            speed = EasySave.loadInt("SensValue") / 10f * 3f + 1f;
         }
         InitBulletPosition();
     }
@@ -127,12 +127,12 @@ public class PlayerInterfaceScript : MonoBehaviour {
                                 NowPosition = (touch.position - StartPosition) * speed;
                                 Vector3 tmpVector3;
                                 Vector3 temp = Camera.main.WorldToScreenPoint(systemMgr.GunTestImage.transform.position);
-                                tmpVector3.x = (float)temp.x / Screen.width;
-                                tmpVector3.y = (float)temp.y / Screen.height;
+                                tmpVector3.x = temp.x / Screen.width;
+                                tmpVector3.y = temp.y / Screen.height;
 
                                 if ((StartGunPosition.x + NowPosition.x) / Screen.width > 0.05f && (StartGunPosition.x + NowPosition.x) / Screen.width < 0.95f)
                                 {
-                                    tmpVector3.x = (float)(StartGunPosition.x + NowPosition.x) / Screen.width;
+                                    tmpVector3.x = (StartGunPosition.x + NowPosition.x) / Screen.width;
                                 }
                                 else if ((StartGunPosition.x + NowPosition.x) / Screen.width < 0.05f)
                                 {
@@ -144,7 +144,7 @@ public class PlayerInterfaceScript : MonoBehaviour {
                                 }
                                 if ((StartGunPosition.y + NowPosition.y) / Screen.height > 0.1f && (StartGunPosition.y + NowPosition.y) / Screen.height < 1f)
                                 {
-                                    tmpVector3.y = (float)(StartGunPosition.y + NowPosition.y) / Screen.height;
+                                    tmpVector3.y = (StartGunPosition.y + NowPosition.y) / Screen.height;
                                 }
                                 else if ((StartGunPosition.y + NowPosition.y) / Screen.height < 0.1f)
                                 {
@@ -230,13 +230,13 @@ public class PlayerInterfaceScript : MonoBehaviour {
         {
             Vector3 temp;
 
-            temp.x = ((float)Input.mousePosition.x + GunPostionX) / Screen.width;
-            temp.y = ((float)Input.mousePosition.y + GunPostionY) / Screen.height;
+            temp.x = (Input.mousePosition.x + GunPostionX) / Screen.width;
+            temp.y = (Input.mousePosition.y + GunPostionY) / Screen.height;
             temp.z = 1.0f;
 
             Vector3 temp2;
-            temp2.x = (float)Input.mousePosition.x + GunPostionX;
-            temp2.y = (float)Input.mousePosition.y + GunPostionY;
+            temp2.x = Input.mousePosition.x + GunPostionX;
+            temp2.y = Input.mousePosition.y + GunPostionY;
             temp2.z = 1.0f;
 
             systemMgr.GunTestImage.transform.position = Camera.main.ScreenToWorldPoint(temp2);
@@ -253,8 +253,8 @@ public class PlayerInterfaceScript : MonoBehaviour {
                 }
                 if (systemMgr.MyGuns[systemMgr.usePerkNumber, systemMgr.useGunNumber].m_GunType == CGun.GunType.HANDGUN)
                 {
-                    bulletPosition.x = (float)Input.mousePosition.x + TargetPositionX + GunPostionX;
-                    bulletPosition.y = (float)Input.mousePosition.y + TargetPositionY + GunPostionY;
+                    bulletPosition.x = Input.mousePosition.x + TargetPositionX + GunPostionX;
+                    bulletPosition.y = Input.mousePosition.y + TargetPositionY + GunPostionY;
                     bulletPosition.z = 0f;
 
                     ray = Camera.main.ScreenPointToRay(bulletPosition);
@@ -275,16 +275,16 @@ public class PlayerInterfaceScript : MonoBehaviour {
                 {
                     for (int i = 0; i < 5; i++)
                     {
-                        bulletPosition.x = (float)Input.mousePosition.x + Random.Range(-50f, 50f) + TargetPositionX + GunPostionX + Random.Range(-(systemMgr.MyGuns[systemMgr.usePerkNumber, systemMgr.useGunNumber].m_GunRebound), systemMgr.MyGuns[systemMgr.usePerkNumber, systemMgr.useGunNumber].m_GunRebound);
-                        bulletPosition.y = (float)Input.mousePosition.y + Random.Range(-50f, 50f) + TargetPositionY + GunPostionY + systemMgr.MyGuns[systemMgr.usePerkNumber, systemMgr.useGunNumber].m_GunRebound;
+                        bulletPosition.x = Input.mousePosition.x + Random.Range(-50f, 50f) + TargetPositionX + GunPostionX + Random.Range(-(systemMgr.MyGuns[systemMgr.usePerkNumber, systemMgr.useGunNumber].m_GunRebound), systemMgr.MyGuns[systemMgr.usePerkNumber, systemMgr.useGunNumber].m_GunRebound);
+                        bulletPosition.y = Input.mousePosition.y + Random.Range(-50f, 50f) + TargetPositionY + GunPostionY + systemMgr.MyGuns[systemMgr.usePerkNumber, systemMgr.useGunNumber].m_GunRebound;
                         bulletPosition.z = 0f;
 
                         ray = Camera.main.ScreenPointToRay(bulletPosition);
                         Picking(ray, true);
                     }
                 }
-                bulletPosition.x = (float)Input.mousePosition.x + TargetPositionX + GunPostionX;
-                bulletPosition.y = (float)Input.mousePosition.y + TargetPositionY + GunPostionY;
+                bulletPosition.x = Input.mousePosition.x + TargetPositionX + GunPostionX;
+                bulletPosition.y = Input.mousePosition.y + TargetPositionY + GunPostionY;
                 bulletPosition.z = 0f;
 
                 ray = Camera.main.ScreenPointToRay(bulletPosition);
