@@ -24,13 +24,13 @@ public class Items_Slot : MonoBehaviour {
 		MySlotMg.LabelTrans = transform.Find("Slot_Label");
 		MySlotMg.LabelBgTrans = transform.Find("Slot_LabelBg");
 
-		MySlotMg.ItemBGBase = MySlotMg.ItemBGTrans.GetComponent<UISprite>() as UISprite;
-		MySlotMg.ItemNameBase = MySlotMg.ItemNameTrans.GetComponent<UILabel>() as UILabel;
-		MySlotMg.LabelBase = MySlotMg.LabelTrans.GetComponent<UILabel>() as UILabel;
-		MySlotMg.LabelBgBase = MySlotMg.LabelBgTrans.GetComponent<UISprite>() as UISprite;
+		MySlotMg.ItemBGBase = MySlotMg.ItemBGTrans.GetComponent<UISprite>();
+		MySlotMg.ItemNameBase = MySlotMg.ItemNameTrans.GetComponent<UILabel>();
+		MySlotMg.LabelBase = MySlotMg.LabelTrans.GetComponent<UILabel>();
+		MySlotMg.LabelBgBase = MySlotMg.LabelBgTrans.GetComponent<UISprite>();
 		
-	    DragContorBase = GameObject.Find("_Drag").GetComponent<DragContor>() as DragContor;
-		TouchBase = transform.Find("TouchBase").GetComponent<TouchCheck>() as TouchCheck;
+	    DragContorBase = GameObject.Find("_Drag").GetComponent<DragContor>();
+		TouchBase = transform.Find("TouchBase").GetComponent<TouchCheck>();
 
 		if(EasySave.loadString("PerkSlot0"+mySlot+"_Item") == null || EasySave.loadString("PerkSlot0"+mySlot+"_Item") == "middle_slot_up_empty")
 		{
@@ -99,12 +99,12 @@ public class Items_Slot : MonoBehaviour {
 			MySlotMg.LabelBase.text = "PERK slot"+mySlot;
 			break;
 		}
-		StoreAtalsBase = GameObject.Find("10 AtlasMg").GetComponent<StoreAtalsMg>() as StoreAtalsMg;
+		StoreAtalsBase = GameObject.Find("10 AtlasMg").GetComponent<StoreAtalsMg>();
 	}
 
 	public void Update_DragItemState(){
 		if(!DragContorBase){
-			DragContorBase = GameObject.Find("_Drag").GetComponent<DragContor>() as DragContor;
+			DragContorBase = GameObject.Find("_Drag").GetComponent<DragContor>();
 		}
 		DragContorBase.SubMenu_Update();
 	}
@@ -133,7 +133,7 @@ public class Items_Slot : MonoBehaviour {
 	void Update_Atlas()
 	{
 		if(this.StoreAtalsBase == null)
-			StoreAtalsBase = GameObject.Find("10 AtlasMg").GetComponent<StoreAtalsMg>() as StoreAtalsMg;
+			StoreAtalsBase = GameObject.Find("10 AtlasMg").GetComponent<StoreAtalsMg>();
 	}
 
 	/// <summary>
