@@ -10,8 +10,8 @@ public class Guns_Item : MonoBehaviour {
     public UISlicedSprite[] ItemStateBase;
     public UISlicedSprite ItemTexBase;
     public UILabel UILabelBase;
-    public int TT;
-    public bool qq;
+    public int ItemStateSlot;
+    public bool ApplyItemState;
 	//Atals
 	public StoreAtalsMg StoreAtalsBase;
 
@@ -119,10 +119,10 @@ public class Guns_Item : MonoBehaviour {
     }
     void Update()
     {
-        if (qq)
+        if (ApplyItemState)
         {
-            qq = false;
-            Update_ItemState(TT);
+            ApplyItemState = false;
+            Update_ItemState(ItemStateSlot);
         }
     }
 }

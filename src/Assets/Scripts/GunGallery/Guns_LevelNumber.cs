@@ -7,8 +7,8 @@ public class Guns_LevelNumber : MonoBehaviour {
     public Transform LevelTrans;
     public UISprite LevelBase;
     public int MyState;
-    public bool tt;
-    public float UU;
+    public bool ApplyState;
+    public float StateValue;
     public UILabel UIFontBase;
     public Transform myTransfrom;
 
@@ -87,10 +87,10 @@ public class Guns_LevelNumber : MonoBehaviour {
     }
     void Update()
     {
-        if (tt)
+        if (ApplyState)
         {
-            tt = false;
-            Update_MyState(MyState, UU);
+            ApplyState = false;
+            Update_MyState(MyState, StateValue);
         }
     }
 }

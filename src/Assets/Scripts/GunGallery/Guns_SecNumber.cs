@@ -3,8 +3,8 @@ using UnityEngine;
 public class Guns_SecNumber : MonoBehaviour {
 
     public int MyState;
-    public bool tt;
-    public float UU;
+    public bool ApplyState;
+    public float StateValue;
     public UILabel UIFontBase;
     public UILabel SecBase;
     public Transform myTransform;
@@ -106,10 +106,10 @@ public class Guns_SecNumber : MonoBehaviour {
     }
     void Update()
     {
-        if (tt)
+        if (ApplyState)
         {
-            tt = false;
-            Update_MyState(MyState, UU);
+            ApplyState = false;
+            Update_MyState(MyState, StateValue);
         }
     }
 }
