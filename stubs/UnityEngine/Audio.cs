@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine's audio: no sound is made; AudioSource holds its clip, volume and loop and knows
-// whether it plays (a clip plays for its length); each played clip is written to Engine.Log when Audio.Verbose.
+// whether it plays (a clip plays for its length); each played clip is written to Engine.Log when AudioSource.Verbose.
 namespace UnityEngine
 {
 	public class AudioClip : Object
