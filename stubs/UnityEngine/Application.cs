@@ -165,7 +165,7 @@ namespace UnityEngine
 		// art is not here: a blank placeholder of the asked type, named after the asset
 		static Object Placeholder(string path, Type type)
 		{
-			Object o = (Object)Activator.CreateInstance(type == typeof(Object) ? typeof(Object) : type);
+			Object o = (Object)Activator.CreateInstance(type);
 			o.name = Path.GetFileName(path);
 			return o;
 		}
