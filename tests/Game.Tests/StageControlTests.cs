@@ -77,7 +77,7 @@ public class StageControlTests
 			Assert.Equal("AK-47", g.Text("GunName"));
 			g.Run("wait 0.5", "tap ChangeWeaponButton");
 			Assert.Equal("DOC-26", g.Text("GunName"));
-			Assert.Equal("HANDGUN", Host.Find("Guns/HANDGUN").GetComponent<gun_test>().image_name == "DOC-26" ? "HANDGUN" : null);
+			Assert.Equal("DOC-26", Host.Find("Guns/HANDGUN").GetComponent<gun_test>().image_name);
 			Assert.Empty(Engine.Errors);
 		}
 	}
