@@ -58,10 +58,10 @@ public class StoreMessageMg : MonoBehaviour
 	// button type
 
 	public bool
-		ShowPending;
+		ApplyTestMessage;
 
 	public int
-		PendingMessageType;
+		TestMessageType;
 
 	public int
 		TrueCheck;
@@ -551,9 +551,9 @@ public class StoreMessageMg : MonoBehaviour
 			}
 		}
 		// 일정 시간 후 연계 처리
-		if (ShowPending) {
-			ShowPending = false;
-			Update_MessageType (PendingMessageType);
+		if (ApplyTestMessage) {
+			ApplyTestMessage = false;
+			Update_MessageType (TestMessageType);
 			Update_MessageShow (true);
 		}
 

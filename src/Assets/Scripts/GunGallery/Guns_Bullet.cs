@@ -4,8 +4,8 @@ public class Guns_Bullet : MonoBehaviour
 {
     public Transform SashTrans          ; // 해당 숫자 뒤에 배경에서 슬래쉬처럼 보이는 UI 스프라이트의 트랜스폼
     public int MyState;
-    public bool ApplyState;
-    public int[] StateValue;
+    public bool ApplyTestState;
+    public int[] TestValue;
 
     public UILabel UIFontUpBase         ; // 위에 나온느 숫자에 대한 컴포넌트
     public UILabel UIFontDownBase       ; // 슬래쉬 뒤에 숫자에 대한 컴포넌트
@@ -134,10 +134,10 @@ public class Guns_Bullet : MonoBehaviour
 
     void Update()
     {
-        if (ApplyState)
+        if (ApplyTestState)
         {
-            ApplyState = false;
-            Update_MyState(MyState, StateValue);
+            ApplyTestState = false;
+            Update_MyState(MyState, TestValue);
         }
     }
 }

@@ -5,8 +5,8 @@ public class Guns_FireNumber : MonoBehaviour {
     public Transform[] Numbers;
     public UISprite[] NumbersBase;
     public int MyState;
-    public bool ApplyState;
-    public int StateValue;
+    public bool ApplyTestState;
+    public int TestValue;
     public Transform myTransform;
 
     public UILabel UIFontBase;
@@ -85,10 +85,10 @@ public class Guns_FireNumber : MonoBehaviour {
         UIFontBase.color = new Color(0.4f, 0.97f, 0.23f, 1f);
     }
 	void Update () {
-        if (ApplyState)
+        if (ApplyTestState)
         {
-            ApplyState = false;
-            Update_MyState(MyState, StateValue);
+            ApplyTestState = false;
+            Update_MyState(MyState, TestValue);
         }
 	}
 }

@@ -10,8 +10,8 @@ public class Guns_Item : MonoBehaviour {
     public UISlicedSprite[] ItemStateBase;
     public UISlicedSprite ItemTexBase;
     public UILabel UILabelBase;
-    public int ItemStateSlot;
-    public bool ApplyItemState;
+    public int TestState;
+    public bool ApplyTestState;
 	//Atals
 	public StoreAtalsMg StoreAtalsBase;
 
@@ -119,10 +119,10 @@ public class Guns_Item : MonoBehaviour {
     }
     void Update()
     {
-        if (ApplyItemState)
+        if (ApplyTestState)
         {
-            ApplyItemState = false;
-            Update_ItemState(ItemStateSlot);
+            ApplyTestState = false;
+            Update_ItemState(TestState);
         }
     }
 }

@@ -7,8 +7,8 @@ public class Guns_LevelNumber : MonoBehaviour {
     public Transform LevelTrans;
     public UISprite LevelBase;
     public int MyState;
-    public bool ApplyState;
-    public float StateValue;
+    public bool ApplyTestState;
+    public float TestValue;
     public UILabel UIFontBase;
     public Transform myTransfrom;
 
@@ -87,10 +87,10 @@ public class Guns_LevelNumber : MonoBehaviour {
     }
     void Update()
     {
-        if (ApplyState)
+        if (ApplyTestState)
         {
-            ApplyState = false;
-            Update_MyState(MyState, StateValue);
+            ApplyTestState = false;
+            Update_MyState(MyState, TestValue);
         }
     }
 }

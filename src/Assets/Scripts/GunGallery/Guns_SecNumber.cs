@@ -3,8 +3,8 @@ using UnityEngine;
 public class Guns_SecNumber : MonoBehaviour {
 
     public int MyState;
-    public bool ApplyState;
-    public float StateValue;
+    public bool ApplyTestState;
+    public float TestValue;
     public UILabel UIFontBase;
     public UILabel SecBase;
     public Transform myTransform;
@@ -106,10 +106,10 @@ public class Guns_SecNumber : MonoBehaviour {
     }
     void Update()
     {
-        if (ApplyState)
+        if (ApplyTestState)
         {
-            ApplyState = false;
-            Update_MyState(MyState, StateValue);
+            ApplyTestState = false;
+            Update_MyState(MyState, TestValue);
         }
     }
 }

@@ -18,8 +18,8 @@ public class StageMessage : MonoBehaviour {
 	public TouchCheck TrueTouchCheck;
 	
 	public int MessageType;
-	public bool ShowPending;
-	public int PendingMessageType;
+	public bool ApplyTestMessage;
+	public int TestMessageType;
 	public int TrueCheck;
 	public bool showState;
 	
@@ -184,10 +184,10 @@ public class StageMessage : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		if(ShowPending == true){
-			ShowPending = false;
+		if(ApplyTestMessage == true){
+			ApplyTestMessage = false;
 			
-			Update_MessageType (PendingMessageType);
+			Update_MessageType (TestMessageType);
 			Update_MessageShow (true);
 		}
 		
