@@ -7,13 +7,13 @@ public class PriceNum : MonoBehaviour
     public bool IsMoney;
     public bool IsCash;
     public UILabel NumberBase;
-    public bool TempB;
+    public bool RefreshNumbers;
 
     void Update()
     {
-        if (TempB)
+        if (RefreshNumbers)
         {
-            TempB = false;
+            RefreshNumbers = false;
             Update_Numbers(Nums);
         }
     }

@@ -7,15 +7,15 @@ public class DollarPriceNum : MonoBehaviour {
     public bool      IsMoney;
     public bool      IsCash;
     public UILabel   NumberBase;
-    public bool      TempB; 
+    public bool      RefreshNumbers; 
 
     void Start () {
         Init();
     }
 
     void Update () {
-        if (TempB){
-            TempB = false;
+        if (RefreshNumbers){
+            RefreshNumbers = false;
             Update_Numbers(Nums);
         }
     }

@@ -4,7 +4,7 @@ public class FundMoney_Number : MonoBehaviour
 {
     public  int         Nums;
     public  UILabel     NumbersBase;
-    public  bool        TempB;
+    public  bool        RefreshNumbers;
 
 	// Use this for initialization
 	void Start ()
@@ -14,9 +14,9 @@ public class FundMoney_Number : MonoBehaviour
 
     void Update()
     {
-        if(TempB)
+        if(RefreshNumbers)
             {
-                TempB = false;
+                RefreshNumbers = false;
                 Update_Numbers(Nums);
             }
     }

@@ -3,7 +3,7 @@ using UnityEngine;
 public class Fund_BonusPercent : MonoBehaviour
 {
     public  int         Nums;
-    public  bool        bb;
+    public  bool        RefreshNumbers;
     public  UILabel     NumbersBase;
 	
     private UILabel     BonusLabelBase;
@@ -51,9 +51,9 @@ public class Fund_BonusPercent : MonoBehaviour
 
     void Update()
     {
-         if(bb)
+         if(RefreshNumbers)
             {
-                bb = false;
+                RefreshNumbers = false;
                 Update_Numbers(Nums);
             }
     }

@@ -4,15 +4,15 @@ public class GoldMoney_Number : MonoBehaviour {
     
     public int       Nums;
     public UILabel   NumbersBase;    
-    public bool      TempB;    
+    public bool      RefreshNumbers;    
     
     void Start () {
         Init();
     }
     
     void Update () {
-        if (TempB) {
-            TempB = false;
+        if (RefreshNumbers) {
+            RefreshNumbers = false;
             Update_Numbers(Nums);
         }
     }

@@ -7,7 +7,7 @@ public class Gold_BonusPercent : MonoBehaviour {
     public UILabel   NumbersBase;   
     private     UILabel BonusLabelBase;
     private     Transform BonusLabelTrans;    
-    public     bool     bb; 
+    public     bool     RefreshNumbers; 
     void Start () {
         BonusLabelTrans = transform.Find("Bonus");
         BonusLabelBase  = BonusLabelTrans.GetComponent("UILabel")as UILabel;
@@ -40,8 +40,8 @@ public class Gold_BonusPercent : MonoBehaviour {
 
 
     void Update () {
-        if (bb){
-            bb = false;
+        if (RefreshNumbers){
+            RefreshNumbers = false;
             Update_Numbers(Nums);
         }
     }
