@@ -28,11 +28,6 @@ public static class EasySave
 		int v;
 		return int.TryParse(Read(key), NumberStyles.Integer, CultureInfo.InvariantCulture, out v) ? v : 0;
 	}
-	public static float loadFloat(string key)
-	{
-		float v;
-		return float.TryParse(Read(key), NumberStyles.Float, CultureInfo.InvariantCulture, out v) ? v : 0;
-	}
 	public static string loadString(string key) { return Read(key); }
 
 	public static bool fileExists(string key) { return File.Exists(PathOf(key)); }

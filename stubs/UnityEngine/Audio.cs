@@ -16,7 +16,6 @@ namespace UnityEngine
 		float started;
 
 		public static bool Verbose;
-		public static string LastPlayed;
 
 		public bool isPlaying { get { return playing && clip != null && (loop || Time.time - started < clip.length); } }
 		public void Play()
@@ -31,7 +30,6 @@ namespace UnityEngine
 
 		void Played(AudioClip c)
 		{
-			LastPlayed = c.name;
 			if (Verbose) Engine.Log("[sound] " + c.name);
 		}
 	}

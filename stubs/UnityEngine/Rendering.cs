@@ -22,7 +22,7 @@ namespace UnityEngine
 	public class Texture : Object { public int width, height; }
 	public class Mesh : Object { }
 
-	public class GUITexture : Behaviour { public Texture texture; public Color color = Color.white; public Rect pixelInset; }
+	public class GUITexture : Behaviour { public Texture texture; public Color color = Color.white; }
 	public class GUIText : Behaviour { public string text = ""; public Material material; }
 
 	public static class GUI

@@ -31,7 +31,6 @@ namespace UnityEngine
 		}
 
 		public Transform root { get { Transform t = this; while (t._parent != null) t = t._parent; return t; } }
-		public Transform GetChild(int i) { return children[i]; }
 		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 
 		public Transform Find(string path)
